@@ -8,13 +8,13 @@ internal unsafe partial class Module1
     /// Frees memory from the host library's allocator. The second argument is the block size in
     /// bytes.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", 
+    [DllImport("libc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free", 
        SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     internal static extern void bentleyAllocator_free(void* p0, ulong p1);
     /// <summary>
     /// Allocates raw memory from the host library's allocator. The argument is a size in bytes.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", 
+    [DllImport("libc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc", 
        SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     internal static extern void* bentleyAllocator_malloc(ulong p0);
     /// <summary>

@@ -2,7 +2,6 @@
 
 using System;
 using System.IO;
-using Utilitys;
 using System.Windows.Forms;
 
 namespace BIMTranslator
@@ -55,7 +54,7 @@ namespace BIMTranslator
         }
     }
 
-    [Bentley.MstnPlatformNET.AddIn(MdlTaskID = "BIMTranslatorAddin")]
+    [Bentley.MstnPlatformNET.AddIn(MdlTaskID = "BIMTranslatorAddin", KeyinTable = "BIMTranslatorKeyins.xml")]
     public sealed class BIMTranslatorAddin : Bentley.MstnPlatformNET.AddIn
     {
         static BIMTranslatorAddin s_managedBIMTranslatorAddin;

@@ -87,9 +87,8 @@ namespace BIMTranslator
             m_MaxPt[2] = double.MinValue;
           
             m_filePath = strFilePath;
-            // GetFileName keeps the extension; this full name is used as the project, database and
-            // package name.
-            m_fileName = System.IO.Path.GetFileName(strFilePath);
+            // The name without its extension is used as the project, database and package name.
+            m_fileName = System.IO.Path.GetFileNameWithoutExtension(strFilePath);
 
             string sPrjNameWithoutExt = m_fileName;
             UtilityHelper.Utilitys.CreateProjectDirectory(sPrjNameWithoutExt);
@@ -380,7 +379,7 @@ namespace BIMTranslator
                                     foreach (var mesh in meshGroup.meshes)
                                     {
                                         verCount += mesh.vertices.Count();
-                                        hasIdentifiedMesh = (mesh.identifiedMeshId != 0);
+                                        hasIdentifiedMesh = hasIdentifiedMesh || (mesh.identifiedMeshId != 0);
                                     }
 
                                     // vertices is a flat x,y,z array, so fewer than 9 values means
@@ -646,7 +645,7 @@ namespace BIMTranslator
                     for (var meshIndex = 0; meshIndex < meshCount; meshIndex++)
                     {
                         var curMesh = curMeshs[meshIndex];
-                        curMesh2BlockIds[curMesh.meshId] = strBlockID;
+                        curMesh2BlockIds[curMesh.identifiedMeshId == 0 ? curMesh.meshId : curMesh.identifiedMeshId] = strBlockID;
                     }
 
                     blockIndex++;

@@ -22,6 +22,26 @@ namespace BIMTranslator
         public RGBQUAD[] bmiColors;
     }
 
+    /// <summary>
+    /// The 40-byte header of a device-independent bitmap: its size, dimensions, colour format and
+    /// resolution.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct BITMAPINFOHEADER
+    {
+        public uint biSize;
+        public int biWidth;
+        public int biHeight;
+        public ushort biPlanes;
+        public ushort biBitCount;
+        public BitmapCompressionMode biCompression;
+        public uint biSizeImage;
+        public int biXPelsPerMeter;
+        public int biYPelsPerMeter;
+        public uint biClrUsed;
+        public uint biClrImportant;
+    }
+
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct RGBQUAD
     {

@@ -23,6 +23,7 @@ namespace BIMTranslator
 
         public static void ClrWrapperDestroy()
         {
+            fileReaderWrapper = null;
         }
     }
 }
