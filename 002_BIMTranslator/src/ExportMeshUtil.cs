@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 
 namespace BIMTranslator
 {
@@ -134,22 +135,24 @@ namespace BIMTranslator
 
                 if(settings.bDoBasePtOffset)
                 {
-                    // Adds the offset back in unscaled units and divides the diagonal by Scale, so
-                    // the transform maps exported coordinates back toward model units; e.g. x 2500
-                    // adds 2.5. Only the diagonal terms are divided.
-                    ndtran[3] = ndtran[3] + x / settings.Scale;
-                    ndtran[7] = ndtran[7] + y / settings.Scale;
-                    ndtran[11] = ndtran[11] + z / settings.Scale;
-                    ndtran[0] = ndtran[0] / settings.Scale;
-                    ndtran[5] = ndtran[5] / settings.Scale;
-                    ndtran[10] = ndtran[10] / settings.Scale;
+                    // Adds the offset back in unscaled units, turned by the transform's rotation,
+                    // and divides the rotation terms by Scale, so the transform maps exported
+                    // coordinates back to model units; e.g. x 2500 with no rotation adds 2.5.
+                    ndtran[3] = ndtran[3] + (ndtran[0] * x + ndtran[1] * y + ndtran[2] * z) / settings.Scale;
+                    ndtran[7] = ndtran[7] + (ndtran[4] * x + ndtran[5] * y + ndtran[6] * z) / settings.Scale;
+                    ndtran[11] = ndtran[11] + (ndtran[8] * x + ndtran[9] * y + ndtran[10] * z) / settings.Scale;
+                    for (int i = 0; i < 11; i++)
+                    {
+                        if (i % 4 != 3)
+                            ndtran[i] = ndtran[i] / settings.Scale;
+                    }
                 }
 
                 // Writes the first 12 matrix entries in row order with six decimals, then appends
                 // the fixed last row "0, 0, 0, 1".
                 for (int i = 0; i < 12; i++)
                 {
-                    strColor = strColor + String.Format("{0:F6}", ndtran[i]) + ",";
+                    strColor = strColor + String.Format(CultureInfo.InvariantCulture, "{0:F6}", ndtran[i]) + ",";
                 }
                 strColor = strColor + "0, 0, 0, 1";
                 allTransforms.Add(strColor);
@@ -217,8 +220,9 @@ namespace BIMTranslator
                             int normalIndex = normalIndexAll[indexIndex];
                             normalIndexesForEachFace[faceIndex].Add(normalIndex);
 
-                            int uvIndex = uvIndexAll[indexIndex];
-                            uvIndexesForEachFace[faceIndex].Add(uvIndex);
+                            // A mesh without UV data has no UV indices either.
+                            if (indexIndex < uvIndexAll.Length)
+                                uvIndexesForEachFace[faceIndex].Add(uvIndexAll[indexIndex]);
                         }
                     }
                 }
@@ -294,15 +298,19 @@ namespace BIMTranslator
                         hasSetForIndex[realIndex] = index;
 
                         // The normal and UV are taken from the first corner that uses the vertex;
-                        // later corners with different normals or UVs are dropped.
+                        // later corners with different normals or UVs are dropped. Without UV data
+                        // the face gets no UVs, as a single-face mesh does.
                         int normalIndex = normalIndexList[i];
                         normalsForEveryFaceIndex[hisFaceIndex].Add(normals[normalIndex * 3]);
                         normalsForEveryFaceIndex[hisFaceIndex].Add(normals[normalIndex * 3 + 1]);
                         normalsForEveryFaceIndex[hisFaceIndex].Add(normals[normalIndex * 3 + 2]);
 
-                        int uvIndex = uvIndexList[i];
-                        uvForEveryFaceIndex[hisFaceIndex].Add(uvCoordinates[uvIndex * 2]);
-                        uvForEveryFaceIndex[hisFaceIndex].Add(uvCoordinates[uvIndex * 2 + 1]);
+                        if (i < uvIndexList.Count)
+                        {
+                            int uvIndex = uvIndexList[i];
+                            uvForEveryFaceIndex[hisFaceIndex].Add(uvCoordinates[uvIndex * 2]);
+                            uvForEveryFaceIndex[hisFaceIndex].Add(uvCoordinates[uvIndex * 2 + 1]);
+                        }
                     }
                     // Replaces global vertex indices with the face-local ones in place, so indices
                     // match the per-face vertex list.
@@ -330,9 +338,9 @@ namespace BIMTranslator
                     meshInfor.material.textureAngle = clrMesh.textureAngle;
                     meshInfor.material.textureUVScale = clrMesh.textureUVScale;
                     // Texture scales are divided by the bounding-box width and depth, e.g. 2.0
-                    // over a 4-unit-wide box gives 0.5; a zero-width box gives infinity or NaN.
-                    meshInfor.material.extraScaleU = (meshInfor.maxPt[0] - meshInfor.minPt[0]);
-                    meshInfor.material.extraScaleV = (meshInfor.maxPt[1] - meshInfor.minPt[1]);
+                    // over a 4-unit-wide box gives 0.5; a zero width or depth keeps the scale 1.
+                    meshInfor.material.extraScaleU = (meshInfor.maxPt[0] - meshInfor.minPt[0]) == 0 ? 1.0 : (meshInfor.maxPt[0] - meshInfor.minPt[0]);
+                    meshInfor.material.extraScaleV = (meshInfor.maxPt[1] - meshInfor.minPt[1]) == 0 ? 1.0 : (meshInfor.maxPt[1] - meshInfor.minPt[1]);
                     meshInfor.material.textureUScale = clrMesh.textureUScale / meshInfor.material.extraScaleU;
                     meshInfor.material.textureVScale = clrMesh.textureVScale / meshInfor.material.extraScaleV;
                     meshInfor.material.textureFullPath = clrMesh.textureFilePath;
@@ -365,8 +373,8 @@ namespace BIMTranslator
                 meshInfor.material.transparency = clrMesh.transparency;
                 meshInfor.material.textureAngle = clrMesh.textureAngle;
                 meshInfor.material.textureUVScale = clrMesh.textureUVScale;
-                meshInfor.material.extraScaleU = (meshInfor.maxPt[0] - meshInfor.minPt[0]);
-                meshInfor.material.extraScaleV = (meshInfor.maxPt[1] - meshInfor.minPt[1]);
+                meshInfor.material.extraScaleU = (meshInfor.maxPt[0] - meshInfor.minPt[0]) == 0 ? 1.0 : (meshInfor.maxPt[0] - meshInfor.minPt[0]);
+                meshInfor.material.extraScaleV = (meshInfor.maxPt[1] - meshInfor.minPt[1]) == 0 ? 1.0 : (meshInfor.maxPt[1] - meshInfor.minPt[1]);
                 meshInfor.material.textureUScale = clrMesh.textureUScale / meshInfor.material.extraScaleU;
                 meshInfor.material.textureVScale = clrMesh.textureVScale / meshInfor.material.extraScaleV;
                 meshInfor.material.textureFullPath = clrMesh.textureFilePath;
@@ -380,17 +388,17 @@ namespace BIMTranslator
 
         /// <summary>
         /// Writes the mesh as raw-encoded CTM, replacing any existing file. Returns false on any
-        /// exception; in that case the stream is not closed.
+        /// exception; the stream is closed either way.
         /// </summary>
         public static bool WriteFacet(OpenCTM.Mesh mesh, string strTargetFilePath)
         {
             try
             {
-                FileStream outStream = new FileStream(strTargetFilePath, FileMode.Create);
-
-                OpenCTM.CtmFileWriter wtr = new OpenCTM.CtmFileWriter(outStream, new OpenCTM.RawEncoder());
-                wtr.encode(mesh, null);
-                outStream.Close();
+                using (FileStream outStream = new FileStream(strTargetFilePath, FileMode.Create))
+                {
+                    OpenCTM.CtmFileWriter wtr = new OpenCTM.CtmFileWriter(outStream, new OpenCTM.RawEncoder());
+                    wtr.encode(mesh, null);
+                }
             }
             catch (Exception ec)
             {
@@ -405,10 +413,8 @@ namespace BIMTranslator
         /// </summary>
         public static void SaveToCTM(string strTargetFolder, List<float> vertex, List<float> normals, List<int> indicates)
         {
-            // TrimEnd returns a new string and the result is discarded, so a trailing slash stays
-            // and paths may contain a doubled separator.
-            strTargetFolder.TrimEnd(new char[] { '/' });
-            strTargetFolder.TrimEnd(new char[] { '\\' });
+            strTargetFolder = strTargetFolder.TrimEnd(new char[] { '/' });
+            strTargetFolder = strTargetFolder.TrimEnd(new char[] { '\\' });
             string targetDirctory = strTargetFolder + "/model/";
             //建立需要的文件夹
             Directory.CreateDirectory(targetDirctory);
@@ -423,7 +429,8 @@ namespace BIMTranslator
             if (mesh != null)
             {
                 string strTargetFilePath = targetDirctory + "mesh.ctm";
-                WriteFacet(mesh, strTargetFilePath);
+                if (!WriteFacet(mesh, strTargetFilePath))
+                    throw new IOException("Cannot write " + strTargetFilePath);
             }
         }
 
@@ -515,8 +522,7 @@ namespace BIMTranslator
         }
 
         /// <summary>
-        /// minPt is zeroed before maxPt is computed, so maxPt is only multiplied by scale and not
-        /// shifted by the old minimum; the vertices, however, are shifted by the old minimum.
+        /// Shifts the vertices and the bounds by the old minimum, then multiplies them by scale.
         /// </summary>
         private static void DoPointOffset(double[] tempVertexes, clr_Mesh clrMesh, int scale = 100)
         {
@@ -526,9 +532,9 @@ namespace BIMTranslator
             clrMesh.minPt[0] = 0x00;
             clrMesh.minPt[1] = 0x00;
             clrMesh.minPt[2] = 0x00;
-            clrMesh.maxPt[0] = (clrMesh.maxPt[0] - clrMesh.minPt[0]) * scale;
-            clrMesh.maxPt[1] = (clrMesh.maxPt[1] - clrMesh.minPt[1]) * scale;
-            clrMesh.maxPt[2] = (clrMesh.maxPt[2] - clrMesh.minPt[2]) * scale;
+            clrMesh.maxPt[0] = (clrMesh.maxPt[0] - x) * scale;
+            clrMesh.maxPt[1] = (clrMesh.maxPt[1] - y) * scale;
+            clrMesh.maxPt[2] = (clrMesh.maxPt[2] - z) * scale;
 
             for (int i = 0; i < tempVertexes.Length / 3; i++)
             {
@@ -554,14 +560,13 @@ namespace BIMTranslator
         }
 
         /// <summary>
-        /// Writes an ASCII STL file with one facet per index triple. A facet normal is computed,
-        /// but every facet is written with normal (0,0,1). The header line starts with "Solid" in
-        /// capitals.
+        /// Writes an ASCII STL file with one facet per index triple, each with its computed unit
+        /// normal.
         /// </summary>
         public static void SaveMeshToSTL(double[] tempVertexes, double[] tempNormals, int[] indice, string fileName)
         {
             StreamWriter file = new StreamWriter(fileName);
-            file.WriteLine("Solid STL");
+            file.WriteLine("solid STL");
             for (int i = 0; i < indice.Length / 3; i++)
             {
                 double v1_1 = tempVertexes[indice[i * 3] * 3], v1_2 = tempVertexes[indice[i * 3] * 3 + 1], v1_3 = tempVertexes[indice[i * 3] * 3 + 2];
@@ -576,7 +581,7 @@ namespace BIMTranslator
                 DVector3d normal;
                 double t = 0.0;
                 cross.TryNormalize(out normal, out t);
-                double n1 = 0.00, n2 = 0.00, n3 = 1.00;
+                double n1 = normal.X, n2 = normal.Y, n3 = normal.Z;
 
                 file.WriteLine("  facet normal " + string.Format("{0:F8}", n1) + " " + string.Format("{0:F8}", n2) + " " + string.Format("{0:F8}", n3));
                 file.WriteLine("    outer loop");
@@ -586,18 +591,17 @@ namespace BIMTranslator
                 file.WriteLine("    endloop");
                 file.WriteLine("  endfacet");
             }
-            file.WriteLine("end solid STL");
+            file.WriteLine("endsolid STL");
             file.Close();
         }
 
         /// <summary>
-        /// Float-vertex overload of the method above, with the same output format and the same
-        /// fixed normal.
+        /// Float-vertex overload of the method above, with the same output format.
         /// </summary>
         private static void SaveMeshToSTL(float[] tempVertexes, double[] tempNormals, int[] indice, string fileName)
         {
             StreamWriter file = new StreamWriter(fileName);
-            file.WriteLine("Solid STL");
+            file.WriteLine("solid STL");
             for (int i = 0; i < indice.Length / 3; i++)
             {
                 float v1_1 = tempVertexes[indice[i * 3] * 3], v1_2 = tempVertexes[indice[i * 3] * 3 + 1], v1_3 = tempVertexes[indice[i * 3] * 3 + 2];
@@ -612,7 +616,7 @@ namespace BIMTranslator
                 DVector3d normal;
                 double t = 0.0;
                 cross.TryNormalize(out normal, out t);
-                double n1 = 0.00, n2 = 0.00, n3 = 1.00;
+                double n1 = normal.X, n2 = normal.Y, n3 = normal.Z;
 
                 file.WriteLine("  facet normal " + string.Format("{0:F8}", n1) + " " + string.Format("{0:F8}", n2) + " " + string.Format("{0:F8}", n3));
                 file.WriteLine("    outer loop");
@@ -622,7 +626,7 @@ namespace BIMTranslator
                 file.WriteLine("    endloop");
                 file.WriteLine("  endfacet");
             }
-            file.WriteLine("end solid STL");
+            file.WriteLine("endsolid STL");
             file.Close();
         }
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SQLite;
 using System.IO;
+using System.Globalization;
 using Bentley.DgnPlatformNET.Elements;
 using Bentley.DgnPlatformNET;
 using Bentley.GeometryNET;
@@ -191,7 +192,7 @@ namespace BIMTranslator
                     string levelName = "标高 1";
                     string locationCurveId = "";
                     string extendInfor = "";
-                    string boundingBox = m_MinPt[0].ToString() + "," + m_MinPt[1].ToString() + "," + m_MinPt[2].ToString() + "," + m_MaxPt[0].ToString() + "," + m_MaxPt[1].ToString() + "," + m_MaxPt[2].ToString();
+                    string boundingBox = m_MinPt[0].ToString(CultureInfo.InvariantCulture) + "," + m_MinPt[1].ToString(CultureInfo.InvariantCulture) + "," + m_MinPt[2].ToString(CultureInfo.InvariantCulture) + "," + m_MaxPt[0].ToString(CultureInfo.InvariantCulture) + "," + m_MaxPt[1].ToString(CultureInfo.InvariantCulture) + "," + m_MaxPt[2].ToString(CultureInfo.InvariantCulture);
                     var strBoundingBox = boundingBox;
 
                     string category = "Level";
@@ -207,9 +208,9 @@ namespace BIMTranslator
         }
 
         /// <summary>
-        /// All block rows are written in one transaction. Any exception rolls the whole table back
-        /// and is not rethrown, so later steps then see instances without block ids. Instances
-        /// whose model id does not resolve to a path in m_Meshes get no blocks.
+        /// All block rows are written in one transaction. Any exception rolls the whole table back,
+        /// closes the connection and is rethrown, so the export stops. Instances whose model id
+        /// does not resolve to a path in m_Meshes get no blocks.
         /// </summary>
         private static void InsertBlockDB()
         {
@@ -403,6 +404,8 @@ namespace BIMTranslator
             catch (Exception ex)
             {
                 DBHelper.SQLHelper.Instance.RollbackTransaction();
+                DBHelper.SQLHelper.Instance.CloseCnnection();
+                throw;
             }
 
             GC.Collect();
@@ -636,10 +639,10 @@ namespace BIMTranslator
                     if (instance.blockIds.Contains(strBlockID))
                         Console.WriteLine("this should not happen");
 
-                    instance.blockIds.Add(strBlockID);
-                    meshGroup.combinedBlockId = strBlockID;
                     var parametersForBlock = DBHelper.SQLHelper.Instance.CreateBlockDBParameters(strBlockID, blockStr);
                     DBHelper.SQLHelper.Instance.InsertBlockDB(parametersForBlock);
+                    instance.blockIds.Add(strBlockID);
+                    meshGroup.combinedBlockId = strBlockID;
 
                     //update curMesh2BlockIds
                     for (var meshIndex = 0; meshIndex < meshCount; meshIndex++)
