@@ -23,7 +23,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static std.gg* AllocateSixteenByteArray(std.kl* c, ulong _Count)
     {
-        return (std.gg*)ekp(_Count, 16UL, true);
+        return (std.gg*)Allocate(_Count, 16UL, true);
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateSixteenByteArray(std.lz* c, std.gg* _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 16UL);
+        Deallocate((void*)_Ptr, _Count, 16UL);
     }
 
     internal static std.ko* AsVectorBase(std.ma* c)
@@ -74,7 +74,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static GraphicCurve** AllocateCurvePointerArray(std.ko* c, ulong _Count)
     {
-        return (GraphicCurve**)ekp(_Count, 8UL, true);
+        return (GraphicCurve**)Allocate(_Count, 8UL, true);
     }
 
     internal static std.mb* AsMapBase(std.kq* c)
@@ -101,7 +101,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateCurvePointerArray(std.mc* c, GraphicCurve** _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 8UL);
+        Deallocate((void*)_Ptr, _Count, 8UL);
     }
 
     internal static std.ku* AsListBase(std.md* c)
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
 
     internal static GraphicMesh** AllocateMeshPointerArray(std.kr* c, ulong _Count)
     {
-        return (GraphicMesh**)ekp(_Count, 8UL, true);
+        return (GraphicMesh**)Allocate(_Count, 8UL, true);
     }
 
     internal static std.ku* AsMeshIteratorBase(std.kt* c)
@@ -150,7 +150,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateMeshPointerArray(std.me* c, GraphicMesh** _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 8UL);
+        Deallocate((void*)_Ptr, _Count, 8UL);
     }
 
     [SpecialName]
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateCharBuffer(std.lf* c, sbyte* _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 1UL);
+        Deallocate((void*)_Ptr, _Count, 1UL);
     }
 
     internal static std.jf._Bxty* AsBxtyBase(std.ix* c)
@@ -255,7 +255,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateNodeArray(std.mp* c, std.jk* _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 64UL);
+        Deallocate((void*)_Ptr, _Count, 64UL);
     }
 
     internal static std.mp* AsNodeListBase(std.jm* c)
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SetListSentinel(std.jm* c)
     {
-        *(long*)c = (long)fda(c);
+        *(long*)c = (long)NewTreeHead(c);
     }
 
     internal static std.jk** AsNodePointer(std.jk* _Pnode)
@@ -302,7 +302,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static MeshParents* AllocateMeshParentsArray(std.jp* c, ulong _Count)
     {
-        return (MeshParents*)ekp(_Count, 120UL, true);
+        return (MeshParents*)Allocate(_Count, 120UL, true);
     }
 
     internal static std.ln* AsTreeNodeBase(std.jo* c)
@@ -333,7 +333,7 @@ internal unsafe partial class Module1
 
     internal static DGNAttachment** AllocateDgnAttachmentPointers(std.AttachmentAllocator* c, ulong _Count)
     {
-        return (DGNAttachment**)ekp(_Count, 8UL, true);
+        return (DGNAttachment**)Allocate(_Count, 8UL, true);
     }
 
     internal static std.kk* AsAttachmentBase(std.lv* c)
@@ -348,7 +348,7 @@ internal unsafe partial class Module1
 
     internal static DGNCellInstance** AllocateDgnCellInstancePointers(std.lw* c, ulong _Count)
     {
-        return (DGNCellInstance**)ekp(_Count, 8UL, true);
+        return (DGNCellInstance**)Allocate(_Count, 8UL, true);
     }
 
     /// <summary>
@@ -356,7 +356,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateMeshParentsArray(std.mq* c, MeshParents* _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 120UL);
+        Deallocate((void*)_Ptr, _Count, 120UL);
     }
 
     internal static std.ly* AsStackBase(std.lx* c)
@@ -376,7 +376,7 @@ internal unsafe partial class Module1
 
     internal static std.gg* AllocateSixteenByteBlocks(std.lz* c, ulong _Count)
     {
-        return (std.gg*)ekp(_Count, 16UL, true);
+        return (std.gg*)Allocate(_Count, 16UL, true);
     }
 
     internal static std.mb* AsSetBase(std.ma* c)
@@ -396,7 +396,7 @@ internal unsafe partial class Module1
 
     internal static GraphicCurve** AllocateCurveIndexArray(std.mc* c, ulong _Count)
     {
-        return (GraphicCurve**)ekp(_Count, 8UL, true);
+        return (GraphicCurve**)Allocate(_Count, 8UL, true);
     }
 
     internal static std.ku* AsListBaseAlias(std.md* c)
@@ -411,7 +411,7 @@ internal unsafe partial class Module1
 
     internal static GraphicMesh** AllocateMeshPointerIndexArray(std.me* c, ulong _Count)
     {
-        return (GraphicMesh**)ekp(_Count, 8UL, true);
+        return (GraphicMesh**)Allocate(_Count, 8UL, true);
     }
 
     internal static std.jf* AsNodeHeaderBase(std.jb* c)
@@ -440,7 +440,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseCharBuffer(std.mk* c, sbyte* _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 1UL);
+        Deallocate((void*)_Ptr, _Count, 1UL);
     }
 
     [SpecialName]
@@ -464,7 +464,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static std.bz* ResetNodeStorage(std.bz* c)
     {
-        fdt((std.jj*)c);
+        DecrementTreeIterator((std.jj*)c);
         return c;
     }
 
@@ -475,7 +475,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseNodeArray(std.mu* c, std.jk* _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 64UL);
+        Deallocate((void*)_Ptr, _Count, 64UL);
     }
 
     internal static std.jk** AsNodePointerFromList(std.jm* c)
@@ -522,7 +522,7 @@ internal unsafe partial class Module1
 
     internal static MeshParents* AllocateMeshParentsArrayAlt(std.mq* c, ulong _Count)
     {
-        return (MeshParents*)ekp(_Count, 120UL, true);
+        return (MeshParents*)Allocate(_Count, 120UL, true);
     }
 
     internal static ulong GetMaxCountSixteenByteBlock(std.lz* _Al)
@@ -550,12 +550,12 @@ internal unsafe partial class Module1
 
     internal static sbyte* AllocateCharBuffer(std.lf* c, ulong _Count)
     {
-        return (sbyte*)ekp(_Count, 1UL, true);
+        return (sbyte*)Allocate(_Count, 1UL, true);
     }
 
     internal static std.jk* AllocateNodeArray(std.mp* c, ulong _Count)
     {
-        return (std.jk*)ekp(_Count, 64UL, true);
+        return (std.jk*)Allocate(_Count, 64UL, true);
     }
 
     internal static std.jl* AsNodeListHead(std.jm* c)
@@ -600,7 +600,7 @@ internal unsafe partial class Module1
 
     internal static sbyte* AllocateCharBufferAlt(std.mk* c, ulong _Count)
     {
-        return (sbyte*)ekp(_Count, 1UL, true);
+        return (sbyte*)Allocate(_Count, 1UL, true);
     }
 
     internal static std.ll* AsVectorBaseView(std.lk* c)
@@ -615,7 +615,7 @@ internal unsafe partial class Module1
 
     internal static std.jk* AllocateNodeArrayAlt(std.mu* c, ulong _Count)
     {
-        return (std.jk*)ekp(_Count, 64UL, true);
+        return (std.jk*)Allocate(_Count, 64UL, true);
     }
 
     internal static ulong GetMaxSizeCharAlt(std.mk* c)
@@ -628,7 +628,7 @@ internal unsafe partial class Module1
     {
         // True only when the comparison result is negative, i.e. a strict less-than. Equal strings
         // give false.
-        return 0 > fen(__lhs, __rhs);
+        return 0 > CompareStrings(__lhs, __rhs);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -674,7 +674,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static std.gg* CopySixteenByteRange(std.ey* c, std.gg* _First, std.gg* _Last, std.gg* _Ptr)
     {
-        return fkz(_First, _Last, _Ptr, (std.kl*)c);
+        return CopyIntoStorage(_First, _Last, _Ptr, (std.kl*)c);
     }
 
     internal static std.gg* IdentityPointer16Value(std.gg* _Val)
@@ -883,12 +883,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static MeshParents* CopyMeshParentsRange(std.gf* c, MeshParents* _First, MeshParents* _Last, MeshParents* _Ptr)
     {
-        return fmg(_First, _Last, _Ptr, (std.jp*)c);
+        return CopyIntoStorage(_First, _Last, _Ptr, (std.jp*)c);
     }
 
     internal static std.gg* CopySixteenByteRangeAlt(std.ey* c, std.gg* _First, std.gg* _Last, std.gg* _Ptr)
     {
-        return fmi(_First, _Last, _Ptr, (std.kl*)c);
+        return CopyIntoStorageAlt(_First, _Last, _Ptr, (std.kl*)c);
     }
 
     /// <summary>
@@ -942,7 +942,7 @@ internal unsafe partial class Module1
     {
         // Both wide strings are compared through their shared string-storage layout. Strict
         // less-than, as in CompareLessBstdcxx.
-        return 0 > fen((Bentley.Bstdcxx.StringStorage*)_Left, (Bentley.Bstdcxx.StringStorage*)_Right);
+        return 0 > CompareStrings((Bentley.Bstdcxx.StringStorage*)_Left, (Bentley.Bstdcxx.StringStorage*)_Right);
     }
 
     [SpecialName]

@@ -93,13 +93,13 @@ internal partial class Module1
         return Module1.GetModelRefModel(c);
     }
     /// <summary>
-    /// Runs gfm on the file first. The 40-byte block is released only when bit 0 of A_0 is set, so
-    /// a caller that owns only the contents can pass 0 and keep the memory. The pointer is returned
-    /// either way.
+    /// Runs Destruct on the file first. The 40-byte block is released only when bit 0 of A_0 is
+    /// set, so a caller that owns only the contents can pass 0 and keep the memory. The pointer is
+    /// returned either way.
     /// </summary>
     internal static unsafe void* DeleteFile(DGNFile* c, uint A_0)
     {
-        Module1.gfm(c);
+        Module1.Destruct(c);
         if ((A_0 & 1U) != 0U)
             Module1.delete((void*)c, 40UL);
         return (void*)c;
@@ -111,20 +111,20 @@ internal partial class Module1
     }
     internal static unsafe ValueHolder* CopyValueHolder(ValueHolder* c, ValueHolder* _Right)
     {
-        Module1.gtc((ValueBase*)c, (ValueBase*)_Right);
+        Module1.CopyAssignTree((ValueBase*)c, (ValueBase*)_Right);
         return c;
     }
     /// <summary>
     /// Releases the single 48-byte node stored in the first field. The size and count must match
-    /// what AllocateTreeNodes passed to ekp.
+    /// what AllocateTreeNodes passed to Allocate.
     /// </summary>
     internal static unsafe void ReleaseNodeList(NodeList* c)
     {
-        Module1.ekq((void*)*(long*)c, 1UL, 48UL);
+        Module1.Deallocate((void*)*(long*)c, 1UL, 48UL);
     }
     internal static unsafe void ReleaseNodeListOwner(NodeListOwner* c)
     {
-        Module1.ekq((void*)*(long*)c, 1UL, 48UL);
+        Module1.Deallocate((void*)*(long*)c, 1UL, 48UL);
     }
     internal static unsafe ProcessorView* ProcessorViewOf(ProcessorRef* c)
     {
@@ -150,7 +150,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeNodeList(NodeList* c, ListNode* _Pnode)
     {
-        Module1.ekq((void*)_Pnode, 1UL, 48UL);
+        Module1.Deallocate((void*)_Pnode, 1UL, 48UL);
     }
     internal static unsafe ListIterator* AssignListHead(ListHead* c, ListIterator* i)
     {
@@ -159,7 +159,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeListNode(NodeListOwner* c, ListNodeOwner* _Pnode)
     {
-        Module1.ekq((void*)_Pnode, 1UL, 48UL);
+        Module1.Deallocate((void*)_Pnode, 1UL, 48UL);
     }
     /// <summary>
     /// The slot array holds pointers, so each element is 8 bytes. _Count must be the same count
@@ -167,7 +167,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeArrayBuffer(ArrayBuffer* c, AdjustmentFactor** _Ptr, ulong _Count)
     {
-        Module1.ekq((void*)_Ptr, _Count, 8UL);
+        Module1.Deallocate((void*)_Ptr, _Count, 8UL);
     }
     /// <summary>
     /// Adjustment elements are 32 bytes each, matching AllocateAdjustments and
@@ -175,7 +175,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeArrayBufferElements(ArrayBufferIterator* c, AdjustmentFactor* _Ptr, ulong _Count)
     {
-        Module1.ekq((void*)_Ptr, _Count, 32UL);
+        Module1.Deallocate((void*)_Ptr, _Count, 32UL);
     }
     internal static unsafe ArrayBufferIterator* ArrayBufferOf(ProxyHolder* c)
     {
@@ -183,11 +183,12 @@ internal partial class Module1
     }
     /// <summary>
     /// Frees the 16-byte proxy and then clears the field. Calling this twice in a row is harmless,
-    /// because the second call passes a null pointer to ekq instead of freeing the proxy again.
+    /// because the second call passes a null pointer to Deallocate instead of freeing the proxy
+    /// again.
     /// </summary>
     internal static unsafe void ReleaseProxyHolder(ProxyHolder* c)
     {
-        Module1.ekq((void*)*(long*)c, 1UL, 16UL);
+        Module1.Deallocate((void*)*(long*)c, 1UL, 16UL);
         *(long*)c = 0L;
     }
     internal static unsafe ProcessorView* PairView(PairBase* c)
@@ -200,7 +201,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeProxyBuffer(ProxyBuffer* c, _Container_proxy* _Ptr, ulong _Count)
     {
-        Module1.ekq((void*)_Ptr, _Count, 16UL);
+        Module1.Deallocate((void*)_Ptr, _Count, 16UL);
     }
     internal static unsafe _Container_proxy* ProxyAt(ProxyBuffer* c, _Container_proxy* _Val)
     {
@@ -211,7 +212,7 @@ internal partial class Module1
     }
     internal static unsafe void ResetStringBase(StringBase* c)
     {
-        *(long*)c = (long)Module1.gvv(c);
+        *(long*)c = (long)Module1.NewTreeHead(c);
     }
     internal static unsafe ListIterator* InitListIterator(ListIterator* c, ListNode* _Pnode, ListSentinel* _Plist)
     {
@@ -233,7 +234,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeMapBase(MapBase* c, ListNode* _Ptr, ulong _Count)
     {
-        Module1.ekq((void*)_Ptr, _Count, 48UL);
+        Module1.Deallocate((void*)_Ptr, _Count, 48UL);
     }
     internal static unsafe ListSentinel* ListSentinelOf(NodeList* c)
     {
@@ -245,7 +246,7 @@ internal partial class Module1
     }
     internal static unsafe void ResetMapBase(NodeList* c)
     {
-        *(long*)c = (long)Module1.gwf(c);
+        *(long*)c = (long)Module1.NewTreeHead(c);
     }
     internal static unsafe ListNode** NodeSlotsOf(ListNode* _Pnode)
     {
@@ -262,7 +263,7 @@ internal partial class Module1
     }
     internal static unsafe void ResetNodeListOwner(NodeListOwner* c)
     {
-        *(long*)c = (long)Module1.gwq(c);
+        *(long*)c = (long)Module1.NewTreeHead(c);
     }
     internal static unsafe ArrayBufferIterator* ArrayBufferAs(AllocatorBase* c)
     {
@@ -270,7 +271,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeVectorAllocator(VectorAllocator* c, AdjustmentFactor** _Ptr, ulong _Count)
     {
-        Module1.ekq((void*)_Ptr, _Count, 8UL);
+        Module1.Deallocate((void*)_Ptr, _Count, 8UL);
     }
     internal static unsafe DequeBase* DequeOfProxy(ProxyHolder* c)
     {
@@ -285,22 +286,22 @@ internal partial class Module1
     }
     internal static unsafe void FreeVectorBuffer(VectorBufferAllocator* c, AdjustmentFactor* _Ptr, ulong _Count)
     {
-        Module1.ekq((void*)_Ptr, _Count, 32UL);
+        Module1.Deallocate((void*)_Ptr, _Count, 32UL);
     }
     internal static unsafe _Container_proxy* ProxyIdentity(_Container_proxy* _Val)
     {
         return _Val;
     }
     /// <summary>
-    /// Each proxy is 16 bytes, so _Count = 4 asks ekp for 64 bytes.
+    /// Each proxy is 16 bytes, so _Count = 4 asks Allocate for 64 bytes.
     /// </summary>
     internal static unsafe _Container_proxy* AllocateProxyBuffer(ProxyBuffer* c, ulong _Count)
     {
-        return (_Container_proxy*)Module1.ekp(_Count, 16UL, true);
+        return (_Container_proxy*)Module1.Allocate(_Count, 16UL, true);
     }
     internal static unsafe void FreeProxyAllocator(ProxyAllocator* c, _Container_proxy* _Ptr, ulong _Count)
     {
-        Module1.ekq((void*)_Ptr, _Count, 16UL);
+        Module1.Deallocate((void*)_Ptr, _Count, 16UL);
     }
     internal static unsafe ListNode* TreeHeadNode(TreeHead* c)
     {
@@ -320,7 +321,7 @@ internal partial class Module1
     }
     internal static unsafe MapIterator* ClearTreeBase(MapIterator* c)
     {
-        Module1.gwy((TreeHead*)c);
+        Module1.DecrementTreeIterator((TreeHead*)c);
         return c;
     }
     internal static unsafe MapIterator* InitTreeBase(MapIterator* c, ListNode* _Pnode, ListSentinel* _Plist)
@@ -334,7 +335,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeTreeAllocator(TreeAllocator* c, ListNode* _Ptr, ulong _Count)
     {
-        Module1.ekq((void*)_Ptr, _Count, 48UL);
+        Module1.Deallocate((void*)_Ptr, _Count, 48UL);
     }
     internal static unsafe ListNode** NodeListAsSlots(NodeList* c)
     {
@@ -357,7 +358,7 @@ internal partial class Module1
     }
     internal static unsafe SetIterator* ClearSetBase(SetIterator* c)
     {
-        Module1.gwx((SetBase*)c);
+        Module1.DecrementTreeIterator((SetBase*)c);
         return c;
     }
     internal static unsafe DequeBase* DequeFromAllocator(AllocatorBase* c)
@@ -370,7 +371,7 @@ internal partial class Module1
     }
     internal static unsafe _Container_proxy* AllocateProxyAllocator(ProxyAllocator* c, ulong _Count)
     {
-        return (_Container_proxy*)Module1.ekp(_Count, 16UL, true);
+        return (_Container_proxy*)Module1.Allocate(_Count, 16UL, true);
     }
     internal static unsafe TreeHead* InitTreeHead(TreeHead* c, ListNode* _Pnode, ListSentinel* _Plist)
     {
@@ -382,7 +383,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ListNode* AllocateTreeNodes(MapBase* c, ulong _Count)
     {
-        return (ListNode*)Module1.ekp(_Count, 48UL, true);
+        return (ListNode*)Module1.Allocate(_Count, 48UL, true);
     }
     internal static unsafe ListSentinel* ListSentinelOfNodeList(NodeList* c)
     {
@@ -402,7 +403,7 @@ internal partial class Module1
     }
     internal static unsafe ListNode* AllocateTreeAllocatorNodes(TreeAllocator* c, ulong _Count)
     {
-        return (ListNode*)Module1.ekp(_Count, 48UL, true);
+        return (ListNode*)Module1.Allocate(_Count, 48UL, true);
     }
     internal static unsafe ProcessorRef* SetProcessorRef(ProcessorRef* c, ElementGraphicsProcessor* _Ptr)
     {
@@ -476,7 +477,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseValueNodeMap(MapBase* c, ValueNode* _Ptr)
     {
-        Module1.feo((StringStorage*)_Ptr, 0L);
+        Module1.RebindString((StringStorage*)_Ptr, 0L);
     }
     internal static unsafe _Container_proxy* PassThroughProxy(_Container_proxy* _Ptr)
     {
@@ -556,7 +557,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseValueNodeTreeAllocator(TreeAllocator* _Al, ValueNode* _Ptr)
     {
-        Module1.feo((StringStorage*)_Ptr, 0L);
+        Module1.RebindString((StringStorage*)_Ptr, 0L);
     }
     internal static unsafe _Container_proxy* PassThroughProxySecond(_Container_proxy* _Arg)
     {
@@ -622,7 +623,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseValueNodeTreeAlloc(TreeAllocator* c, ValueNode* _Ptr)
     {
-        Module1.feo((StringStorage*)_Ptr, 0L);
+        Module1.RebindString((StringStorage*)_Ptr, 0L);
     }
     internal static unsafe void AssignTreeNodeSlotSecond(TreeAllocator* c, ListNode** _Ptr, ListNode** i)
     {
@@ -637,14 +638,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteValueNode(ValueNode* c, uint A_0)
     {
-        Module1.feo((StringStorage*)c, 0L);
+        Module1.RebindString((StringStorage*)c, 0L);
         if ((A_0 & 1U) != 0U)
             Module1.delete((void*)c, 16UL);
         return (void*)c;
     }
     internal static unsafe void ReleaseValueNodeBase(ValueNode* c)
     {
-        Module1.feo((StringStorage*)c, 0L);
+        Module1.RebindString((StringStorage*)c, 0L);
     }
     internal static unsafe StringView* AssignStringView(StringView* c, StringView* _Right)
     {
@@ -673,7 +674,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseFileNameBase(FileNameBase* c)
     {
-        Module1.feo((StringStorage*)c, 0L);
+        Module1.RebindString((StringStorage*)c, 0L);
     }
     /// <summary>
     /// The stored value starts 32 bytes into a node, after the link fields. The same offset appears
@@ -686,15 +687,15 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseAdjustmentHolder(AdjustmentHolder* c)
     {
-        Module1.guj((MapAllocator*)c);
+        Module1.ClearDeque((MapAllocator*)c);
     }
     internal static unsafe void SetAdjustmentHolder(AdjustmentHolder* c, AdjustmentFactor* _Val)
     {
-        Module1.hbk((MapAllocator*)c, _Val);
+        Module1.PushBackDeque((MapAllocator*)c, _Val);
     }
     internal static unsafe AdjustmentFactor* GetAdjustmentHolder(AdjustmentHolder* c)
     {
-        return Module1.hbl((MapAllocator*)c);
+        return Module1.DequeBack((MapAllocator*)c);
     }
     internal static unsafe ValueNode* PassThroughValueNodeSecond(ValueNode* _Val)
     {
@@ -712,12 +713,12 @@ internal partial class Module1
         return (IteratorBase2*)c;
     }
     /// <summary>
-    /// Writes the node found by hcu for _Keyval into i and returns i, so the call can be used in an
-    /// expression.
+    /// Writes the node found by FindTreeNode for _Keyval into i and returns i, so the call can be
+    /// used in an expression.
     /// </summary>
     internal static unsafe ListIterator* MapFindIterator(ListHead* c, ListIterator* i, WString* _Keyval)
     {
-        *(long*)i = (long)Module1.hcu(c, _Keyval);
+        *(long*)i = (long)Module1.FindTreeNode(c, _Keyval);
         return i;
     }
     internal static unsafe void ReleaseDequeIterator(DequeIterator* c)
@@ -740,15 +741,15 @@ internal partial class Module1
     }
     internal static unsafe AdjustmentFactor* DequeFrontValue(DequeIterator* c)
     {
-        return Module1.hcc((DequeHead*)c);
+        return Module1.DereferenceDequeIterator((DequeHead*)c);
     }
     internal static unsafe AdjustmentFactor* AllocateAdjustments(ArrayBufferIterator* c, ulong _Count)
     {
-        return (AdjustmentFactor*)Module1.ekp(_Count, 32UL, true);
+        return (AdjustmentFactor*)Module1.Allocate(_Count, 32UL, true);
     }
     internal static unsafe AdjustmentFactor** AllocateArrayBufferSlots(ArrayBuffer* c, ulong _Count)
     {
-        return (AdjustmentFactor**)Module1.ekp(_Count, 8UL, true);
+        return (AdjustmentFactor**)Module1.Allocate(_Count, 8UL, true);
     }
     /// <summary>
     /// The largest element count whose 32-byte total still fits in 64 bits: 2^59 − 1 =
@@ -760,11 +761,11 @@ internal partial class Module1
     }
     internal static unsafe AdjustmentFactor* AllocateVectorBuffer(VectorBufferAllocator* c, ulong _Count)
     {
-        return (AdjustmentFactor*)Module1.ekp(_Count, 32UL, true);
+        return (AdjustmentFactor*)Module1.Allocate(_Count, 32UL, true);
     }
     internal static unsafe AdjustmentFactor** AllocateVectorSlots(VectorAllocator* c, ulong _Count)
     {
-        return (AdjustmentFactor**)Module1.ekp(_Count, 8UL, true);
+        return (AdjustmentFactor**)Module1.Allocate(_Count, 8UL, true);
     }
     /// <summary>
     /// Same 32-byte limit as MaxVectorSize. The NilTag argument is ignored.
@@ -831,7 +832,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsLessWString(ListHead* c, WString* _Left, WString* _Right)
     {
-        return 0 > Module1.fen((StringStorage*)_Left, (StringStorage*)_Right);
+        return 0 > Module1.CompareStrings((StringStorage*)_Left, (StringStorage*)_Right);
     }
     internal static unsafe IteratorBase2* IteratorBaseOfNodeList(NodeList* c)
     {
@@ -903,16 +904,16 @@ internal partial class Module1
     }
     internal static unsafe ListIterator* ClearListIterator(ListIterator* c)
     {
-        Module1.hef((TreeHead*)c);
+        Module1.IncrementTreeIterator((TreeHead*)c);
         return c;
     }
     internal static unsafe void FreeListNodeBase(NodeList* c, ListNode* _Pnode)
     {
-        Module1.ekq((void*)_Pnode, 1UL, 48UL);
+        Module1.Deallocate((void*)_Pnode, 1UL, 48UL);
     }
     internal static unsafe MapIterator* ClearMapIterator(MapIterator* c)
     {
-        Module1.hef((TreeHead*)c);
+        Module1.IncrementTreeIterator((TreeHead*)c);
         return c;
     }
     internal static unsafe ValueNode* PassThroughValueArg(ValueNode* _Arg)
@@ -968,7 +969,7 @@ internal partial class Module1
     }
     internal static unsafe WString* AppendWString(WString* c, StringStorage* other)
     {
-        Module1.erq((StringStorage*)c, other);
+        Module1.ShareString((StringStorage*)c, other);
         return c;
     }
     internal static unsafe char* WStringData(WString* c)
@@ -990,21 +991,21 @@ internal partial class Module1
         return c;
     }
     /// <summary>
-    /// Copies through fek. The target string's own storage is reused by that call.
+    /// Copies through CopyString. The target string's own storage is reused by that call.
     /// </summary>
     internal static unsafe WString* AssignWString3(WString* c, WString* A_0)
     {
-        Module1.fek((StringStorage*)c, (StringStorage*)A_0);
+        Module1.CopyString((StringStorage*)c, (StringStorage*)A_0);
         return c;
     }
     internal static unsafe BeFileName* AssignFileName(BeFileName* c, BeFileName* A_0)
     {
-        Module1.fek((StringStorage*)c, (StringStorage*)A_0);
+        Module1.CopyString((StringStorage*)c, (StringStorage*)A_0);
         return c;
     }
     internal static unsafe void ReleaseSchemaKey(SchemaKey* c)
     {
-        Module1.feo((StringStorage*)c, 0L);
+        Module1.RebindString((StringStorage*)c, 0L);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualStringCursor(StringCursor* c, StringCursor* _Right)
@@ -1031,15 +1032,15 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseCharVector(CharVector* c)
     {
-        Module1.hih(c);
+        Module1.DestroyVector(c);
     }
     internal static unsafe void ReleaseIntBuffer(IntBuffer* c)
     {
-        Module1.his(c);
+        Module1.DestroyVector(c);
     }
     internal static unsafe void ReleaseStringBuffer(StringBuffer* c)
     {
-        Module1.hjc(c);
+        Module1.DestroyVector(c);
     }
     internal static unsafe SchemaInfo* SchemaInfoOf(xs* c)
     {
@@ -1067,7 +1068,7 @@ internal partial class Module1
     }
     internal static unsafe ListCopy* CopyListBase(ListCopy* c, ListCopy* _Right)
     {
-        Module1.hjp((ListBase*)c, (ListBase*)_Right);
+        Module1.CopyAssignTree((ListBase*)c, (ListBase*)_Right);
         return c;
     }
     internal static unsafe ECQuery* QueryOf(QueryHolder* c)

@@ -97,7 +97,7 @@ internal partial class Module1
     internal static unsafe void ClearWString(Bentley.WString* self)
     {
         // Truncates the string to length 0 in place.
-        feo((Bentley.Bstdcxx.StringStorage*)(self), 0L);
+        RebindString((Bentley.Bstdcxx.StringStorage*)(self), 0L);
     }
 
     internal static unsafe Bentley.ei* AssignEi(Bentley.ei* self, Bentley.ei* other)
@@ -123,7 +123,7 @@ internal partial class Module1
     internal static unsafe Bentley.WString* AssignWString(Bentley.WString* self, Bentley.WString* other)
     {
         // Assigns the contents of the other string to this one.
-        erq((Bentley.Bstdcxx.StringStorage*)(self), (Bentley.Bstdcxx.StringStorage*)(other));
+        ShareString((Bentley.Bstdcxx.StringStorage*)(self), (Bentley.Bstdcxx.StringStorage*)(other));
         return self;
     }
 
@@ -143,7 +143,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeElementHandle(Bentley.DgnPlatform.ElementHandle* self)
     {
-        emi(self);
+        ReleaseElementHandle(self);
     }
 
     internal static unsafe Bentley.DgnPlatform.ElementHandle* AssignElementHandle(Bentley.DgnPlatform.ElementHandle* self, Bentley.DgnPlatform.ElementHandle* from)
@@ -170,7 +170,7 @@ internal partial class Module1
     internal static unsafe void DisposeEditElementHandle(Bentley.DgnPlatform.EditElementHandle* self)
     {
         // Disposal goes through the base ElementHandle path.
-        emi((Bentley.DgnPlatform.ElementHandle*)(self));
+        ReleaseElementHandle((Bentley.DgnPlatform.ElementHandle*)(self));
     }
 
     internal static unsafe Bentley.DgnPlatform.IntColorDef* InitIntColorDef(Bentley.DgnPlatform.IntColorDef* self)
@@ -303,7 +303,7 @@ internal partial class Module1
     internal static unsafe Bentley.WString* CopyWString(Bentley.WString* self, Bentley.WString* other)
     {
         // Copies the other string into this one.
-        fek((Bentley.Bstdcxx.StringStorage*)(self), (Bentley.Bstdcxx.StringStorage*)(other));
+        CopyString((Bentley.Bstdcxx.StringStorage*)(self), (Bentley.Bstdcxx.StringStorage*)(other));
         return self;
     }
 
@@ -369,7 +369,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeEo(std.AttachmentBuffer* self)
     {
-        eto(self);
+        DestroyVector(self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -397,7 +397,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeEn(std.en* self)
     {
-        euf(self);
+        DestroyVector(self);
     }
 
     internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessorFc(std.ProcessorHandle* self)
@@ -407,17 +407,17 @@ internal partial class Module1
 
     internal static unsafe void DisposeGf(std.gf* self)
     {
-        eup(self);
+        DestroyVector(self);
     }
 
     internal static unsafe void DisposeEy(std.ey* self)
     {
-        evb(self);
+        DestroyVector(self);
     }
 
     internal static unsafe void DisposeGh(std.gh* self)
     {
-        evr(self);
+        DestroyVector(self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -445,7 +445,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeGk(std.gk* self)
     {
-        ewo(self);
+        DestroyVector(self);
     }
 
     internal static unsafe Bentley.IndexArray* InitBentleyHd(Bentley.IndexArray* self)
@@ -467,13 +467,13 @@ internal partial class Module1
     internal static unsafe Bentley.Bstdcxx.StringStorage* AppendWChar(Bentley.Bstdcxx.StringStorage* self, [MarshalAs(UnmanagedType.U2)] char value)
     {
         // Appends one UTF-16 unit in place.
-        fel(self, value);
+        AppendChar(self, value);
         return self;
     }
 
     internal static unsafe void ClearEf(Bentley.Bstdcxx.StringStorage* self)
     {
-        feo(self, 0L);
+        RebindString(self, 0L);
     }
 
     internal static unsafe Bentley.hk* InitHk(Bentley.hk* self)
@@ -549,12 +549,12 @@ internal partial class Module1
     {
         // The node is released as a single 64-byte block, so the size must match the node
         // allocation; the value at offset 32 lies inside that block.
-        ekq((void*)*(long*)(self), 1UL, 64UL);
+        Deallocate((void*)*(long*)(self), 1UL, 64UL);
     }
 
     internal static unsafe std.fd* CopyIteratorFd(std.cr* self, std.fd* i, GraphicMesh** _Keyval)
     {
-        *(long*)(i) = (long)fgi(self, _Keyval);
+        *(long*)(i) = (long)FindTreeNode(self, _Keyval);
         return i;
     }
 
@@ -607,7 +607,7 @@ internal partial class Module1
 
     internal static unsafe std.ff* CopyIteratorFiByKey(std.ValueBase* self, std.ff* i, Bentley.WString* _Keyval)
     {
-        *(long*)(i) = (long)fgk(self, _Keyval);
+        *(long*)(i) = (long)FindTreeNode(self, _Keyval);
         return i;
     }
 
@@ -637,7 +637,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKd(std.AttachmentVector* self, DGNAttachment** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the one passed when the array was allocated.
-        ekq((void*)(_Ptr), _Count, 8UL);
+        Deallocate((void*)(_Ptr), _Count, 8UL);
     }
 
     internal static unsafe DGNAttachment*** CastKfToAttachmentArray(std.kf* self)
@@ -692,7 +692,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKh(std.kh* self, DGNCellInstance** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the allocated count.
-        ekq((void*)(_Ptr), _Count, 8UL);
+        Deallocate((void*)(_Ptr), _Count, 8UL);
     }
 
     internal static unsafe DGNCellInstance*** CastKjToCellInstanceArray(std.kj* self)
@@ -741,7 +741,7 @@ internal partial class Module1
     internal static unsafe bool LessWString(std.IteratorBase2* self, Bentley.WString* _Left, Bentley.WString* _Right)
     {
         // A negative comparison result means the left string sorts first.
-        return 0 > fen((Bentley.Bstdcxx.StringStorage*)(_Left), (Bentley.Bstdcxx.StringStorage*)(_Right));
+        return 0 > CompareStrings((Bentley.Bstdcxx.StringStorage*)(_Left), (Bentley.Bstdcxx.StringStorage*)(_Right));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -758,7 +758,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKl(std.kl* self, std.gg* _Ptr, ulong _Count)
     {
         // The slots here are 16 bytes each.
-        ekq((void*)(_Ptr), _Count, 16UL);
+        Deallocate((void*)(_Ptr), _Count, 16UL);
     }
 
     internal static unsafe std.gg** CastKnToGg(std.kn* self)
@@ -800,7 +800,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKo(std.ko* self, GraphicCurve** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the allocated count.
-        ekq((void*)(_Ptr), _Count, 8UL);
+        Deallocate((void*)(_Ptr), _Count, 8UL);
     }
 
     internal static unsafe GraphicCurve*** CastKqToGraphicCurveArray(std.kq* self)
@@ -865,7 +865,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKr(std.kr* self, GraphicMesh** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the allocated count.
-        ekq((void*)(_Ptr), _Count, 8UL);
+        Deallocate((void*)(_Ptr), _Count, 8UL);
     }
 
     internal static unsafe GraphicMesh*** CastKtToGraphicMeshArray(std.kt* self)
@@ -996,7 +996,7 @@ internal partial class Module1
     {
         // This releases one 64-byte node, the same size assumed by ReleaseJm and by the +32 value
         // offset.
-        ekq((void*)(_Pnode), 1UL, 64UL);
+        Deallocate((void*)(_Pnode), 1UL, 64UL);
     }
 
     internal static unsafe GraphicMesh** GetGraphicMeshFromValue(std.cr* self, std.fe* _Val)
@@ -1013,7 +1013,7 @@ internal partial class Module1
     {
         // Each MeshParents slot is 120 bytes, so the count and size passed here must match those
         // used when the block was allocated.
-        ekq((void*)(_Ptr), _Count, 120UL);
+        Deallocate((void*)(_Ptr), _Count, 120UL);
     }
 
     internal static unsafe MeshParents** CastJoToMeshParentsAlt(std.jo* self)
@@ -1094,7 +1094,7 @@ internal partial class Module1
     internal static unsafe DGNAttachment** AllocateKdArray(std.AttachmentVector* self, ulong _Count)
     {
         // Allocates count slots of 8 bytes each; the count should stay within MaxSizeEo.
-        return (DGNAttachment**)ekp(_Count, 8UL, true);
+        return (DGNAttachment**)Allocate(_Count, 8UL, true);
     }
 
     internal static unsafe std.kg* CastKfToKgAlt(std.kf* self)
@@ -1112,7 +1112,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseLu(std.AttachmentAllocator* self, DGNAttachment** _Ptr, ulong _Count)
     {
-        ekq((void*)(_Ptr), _Count, 8UL);
+        Deallocate((void*)(_Ptr), _Count, 8UL);
     }
 
     internal static unsafe std.kk* CastLvToKk(std.lv* self)
@@ -1137,7 +1137,7 @@ internal partial class Module1
     internal static unsafe DGNCellInstance** AllocateKhArray(std.kh* self, ulong _Count)
     {
         // Allocates count slots of 8 bytes each; the count should stay within MaxSizeEn.
-        return (DGNCellInstance**)ekp(_Count, 8UL, true);
+        return (DGNCellInstance**)Allocate(_Count, 8UL, true);
     }
 
     internal static unsafe std.kk* CastKjToKkAlt(std.kj* self)
@@ -1154,7 +1154,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseLw(std.lw* self, DGNCellInstance** _Ptr, ulong _Count)
     {
-        ekq((void*)(_Ptr), _Count, 8UL);
+        Deallocate((void*)(_Ptr), _Count, 8UL);
     }
 
     internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessorFcAltTwo(std.ProcessorHandle* self)

@@ -274,7 +274,7 @@ internal partial class Module1
 	{
 		// The vector is reinterpreted as jp for the search. The search runs from _First up to, but
 		// not including, _Last.
-		return Module1.fse(_First, _Last, _Ptr, (jp*)vector);
+		return Module1.CopyIntoStorage(_First, _Last, _Ptr, (jp*)vector);
 	}
 
 	internal unsafe static mp* ReturnFirstMpFromMu(mp* _Result, mu* _Right)
@@ -289,7 +289,7 @@ internal partial class Module1
 
 	internal unsafe static fd* ResetFd(fd* self)
 	{
-		Module1.fqt((jj*)self);
+		Module1.IncrementTreeIterator((jj*)self);
 		return self;
 	}
 
@@ -297,7 +297,7 @@ internal partial class Module1
 	{
 		// Frees exactly one 64-byte node. The count and size must match those used for the
 		// allocation.
-		Module1.ekq(_Pnode, 1, 64uL);
+		Module1.Deallocate(_Pnode, 1, 64uL);
 	}
 
 	internal unsafe static jn* ReturnJn(cr* list, jn* _Result)
@@ -309,7 +309,7 @@ internal partial class Module1
 
 	internal unsafe static ff* ResetFf(ff* self)
 	{
-		Module1.fqu((jr*)self);
+		Module1.IncrementTreeIterator((jr*)self);
 		return self;
 	}
 
@@ -321,12 +321,12 @@ internal partial class Module1
 	internal unsafe static void FreeJuNode(StringBase* allocator, SwapTarget* _Pnode)
 	{
 		// Frees one 56-byte node, the same size that AllocateJsNodes uses.
-		Module1.ekq(_Pnode, 1, 56uL);
+		Module1.Deallocate(_Pnode, 1, 56uL);
 	}
 
 	internal unsafe static bz* ResetBz(bz* self)
 	{
-		Module1.fqt((jj*)self);
+		Module1.IncrementTreeIterator((jj*)self);
 		return self;
 	}
 
@@ -337,7 +337,7 @@ internal partial class Module1
 
 	internal unsafe static fh* ResetFh(fh* self)
 	{
-		Module1.fqu((jr*)self);
+		Module1.IncrementTreeIterator((jr*)self);
 		return self;
 	}
 
@@ -345,14 +345,14 @@ internal partial class Module1
 	{
 		// Frees _Count elements of 56 bytes each. The count must equal the one passed to the
 		// allocation.
-		Module1.ekq(_Ptr, _Count, 56uL);
+		Module1.Deallocate(_Ptr, _Count, 56uL);
 	}
 
 	internal unsafe static SwapTarget* AllocateJsNodes(StringView* allocator, ulong _Count)
 	{
 		// Allocates _Count elements of 56 bytes. Every block must be returned with that same
 		// 56-byte size.
-		return (SwapTarget*)Module1.ekp(_Count, 56uL, true);
+		return (SwapTarget*)Module1.Allocate(_Count, 56uL, true);
 	}
 
 	internal unsafe static SwapTarget** GetFiRootPtr(ValueBase* self)
@@ -400,12 +400,12 @@ internal partial class Module1
 	internal unsafe static SwapTarget* AllocateJsOp(OptionalBase* allocator, ulong _Count)
 	{
 		// Uses the same 56-byte element size as FreeJsOp.
-		return (SwapTarget*)Module1.ekp(_Count, 56uL, true);
+		return (SwapTarget*)Module1.Allocate(_Count, 56uL, true);
 	}
 
 	internal unsafe static void FreeJsOp(OptionalBase* allocator, SwapTarget* _Ptr, ulong _Count)
 	{
-		Module1.ekq(_Ptr, _Count, 56uL);
+		Module1.Deallocate(_Ptr, _Count, 56uL);
 	}
 
 	internal unsafe static cs* StoreGgPointerCs(cs* self, gg* _Parg, _Container_base0* _Pvector)
@@ -486,14 +486,14 @@ internal partial class Module1
 
 	internal unsafe static void ResetFgOo(StringView* allocator, fg* _Ptr)
 	{
-		Module1.fux(_Ptr);
+		Module1.DestroyStringKeyedValue(_Ptr);
 	}
 
 	internal unsafe static gg* FindGgInRange(ey* vector, cs _First, cs _Last, gg* _Ptr)
 	{
 		// Same pattern as FindParentsInRange: the vector is recast to kl, and the search runs from
 		// _First up to _Last.
-		return Module1.fty(_First, _Last, _Ptr, (kl*)vector);
+		return Module1.CopyIntoStorage(_First, _Last, _Ptr, (kl*)vector);
 	}
 
 	internal unsafe static kl* ReturnKlFromLz(kl* self, lz* _Right)
@@ -623,7 +623,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetFgOp(OptionalBase* _Al, fg* _Ptr)
 	{
-		Module1.fux(_Ptr);
+		Module1.DestroyStringKeyedValue(_Ptr);
 	}
 
 	internal unsafe static kl* ReturnKlArg(kl* _Arg)
@@ -682,7 +682,7 @@ internal partial class Module1
 	{
 		// The copy tag and category do not affect the outcome; only the list and value are passed
 		// on to build the node.
-		return Module1.fvd((jm*)list, _Val);
+		return Module1.NewTreeNode((jm*)list, _Val);
 	}
 
 	internal unsafe static void DestroyJsOpRange(OptionalBase* allocator, SwapTarget** _Ptr)
@@ -696,7 +696,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetFgOpAlt(OptionalBase* allocator, fg* _Ptr)
 	{
-		Module1.fux(_Ptr);
+		Module1.DestroyStringKeyedValue(_Ptr);
 	}
 
 	internal unsafe static kl* ReturnKlArg2(kl* _Arg)
@@ -709,7 +709,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteFg(fg* self, uint flags)
 	{
-		Module1.fux(self);
+		Module1.DestroyStringKeyedValue(self);
 		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self, 24uL);
@@ -734,7 +734,7 @@ internal partial class Module1
 
 	internal unsafe static fa* CopyAssignFa(fa* _Left, fa* _Right)
 	{
-		Module1.esm((cr*)_Left, (cr*)_Right);
+		Module1.CopyAssignTree((cr*)_Left, (cr*)_Right);
 		return _Left;
 	}
 
@@ -829,7 +829,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteFileReader(DGNFileReader* self, uint flags)
 	{
-		Module1.gsp(self);
+		Module1.Destruct(self);
 		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self, 96uL);
@@ -842,7 +842,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteGraphicMesh(GraphicMesh* self, uint flags)
 	{
-		Module1.ggf(self);
+		Module1.Destruct(self);
 		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self, 360uL);
@@ -852,7 +852,7 @@ internal partial class Module1
 
 	internal unsafe static fd* ResetFdArg(fd* self)
 	{
-		Module1.fdt((jj*)self);
+		Module1.DecrementTreeIterator((jj*)self);
 		return self;
 	}
 
@@ -881,7 +881,7 @@ internal partial class Module1
 
 	internal unsafe static ff* ResetFfArg(ff* self)
 	{
-		Module1.fxz((jr*)self);
+		Module1.DecrementTreeIterator((jr*)self);
 		return self;
 	}
 
@@ -924,7 +924,7 @@ internal partial class Module1
 		// the maximum length is copied across.
 		if (_Left != _Right)
 		{
-			Module1.fxx(_Left, _Right, 0uL, 18446744073709551615uL);
+			Module1.AssignSubstring(_Left, _Right, 0uL, 18446744073709551615uL);
 		}
 		return _Left;
 	}
@@ -970,7 +970,7 @@ internal partial class Module1
 
 	internal unsafe static fh* ResetFhAlt(fh* self)
 	{
-		Module1.fxz((jr*)self);
+		Module1.DecrementTreeIterator((jr*)self);
 		return self;
 	}
 
@@ -978,7 +978,7 @@ internal partial class Module1
 	{
 		// Frees the node whose address sits in the first 8 bytes of self, as one 56-byte element.
 		// The same size must be passed as when it was allocated.
-		Module1.ekq((void*)*(long*)self, 1, 56uL);
+		Module1.Deallocate((void*)*(long*)self, 1, 56uL);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1035,7 +1035,7 @@ internal partial class Module1
 	{
 		// Unlike AssignHp there is no self-assignment check here; the full range is always passed
 		// on.
-		return Module1.fxx(_Left, _Right, 0uL, 18446744073709551615uL);
+		return Module1.AssignSubstring(_Left, _Right, 0uL, 18446744073709551615uL);
 	}
 
 	internal unsafe static void DestroyCp(cp* self, cp* other)
@@ -1044,7 +1044,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeJsNode(StringBase* allocator, SwapTarget* _Pnode)
 	{
-		Module1.ekq(_Pnode, 1, 56uL);
+		Module1.Deallocate(_Pnode, 1, 56uL);
 	}
 
 	internal unsafe static void DestroyCs(cs* self, cs* other)
@@ -1069,7 +1069,7 @@ internal partial class Module1
 	internal unsafe static void FreeCharRange(ld* allocator, char* _Ptr, ulong _Count)
 	{
 		// Frees _Count 2-byte chars, pairing with AllocateCharsTagged.
-		Module1.ekq(_Ptr, _Count, 2uL);
+		Module1.Deallocate(_Ptr, _Count, 2uL);
 	}
 
 	internal unsafe static je._Bxty* CastIwToBxty(iw* _Left)
@@ -1102,7 +1102,7 @@ internal partial class Module1
 	internal unsafe static void FreeWCharRange(ml* allocator, char* _Ptr, ulong _Count)
 	{
 		// Frees _Count 2-byte chars, pairing with AllocateWChars.
-		Module1.ekq(_Ptr, _Count, 2uL);
+		Module1.Deallocate(_Ptr, _Count, 2uL);
 	}
 
 	internal unsafe static je* CastJaToJeAlt(ja* _Left)
@@ -1119,7 +1119,7 @@ internal partial class Module1
 	internal unsafe static char* AllocateCharsTagged(ld* allocator, ulong _Count)
 	{
 		// Allocates _Count 2-byte chars. These must be freed by FreeCharRange with the same count.
-		return (char*)Module1.ekp(_Count, 2uL, true);
+		return (char*)Module1.Allocate(_Count, 2uL, true);
 	}
 
 	internal unsafe static ulong GetMlMaxSize(ml* _Al)
@@ -1131,7 +1131,7 @@ internal partial class Module1
 	{
 		// Allocates _Count 2-byte chars. These must be freed by FreeWCharRange with the same
 		// count.
-		return (char*)Module1.ekp(_Count, 2uL, true);
+		return (char*)Module1.Allocate(_Count, 2uL, true);
 	}
 
 	internal unsafe static ulong GetMlMaxCount(ml* allocator)
@@ -1254,7 +1254,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteDgnModel(DGNModel* self, uint flags)
 	{
-		Module1.gfn(self);
+		Module1.Destruct(self);
 		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self, 144uL);
@@ -1272,7 +1272,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeChildElemIter(ChildElemIter* self)
 	{
-		Module1.emi((ElementHandle*)self);
+		Module1.ReleaseElementHandle((ElementHandle*)self);
 	}
 
 	/// <summary>
@@ -1280,7 +1280,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteCellInstance(DGNCellInstance* self, uint flags)
 	{
-		Module1.gar(self);
+		Module1.Destruct(self);
 		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self, 224uL);
@@ -1293,7 +1293,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteSharedCellDefinition(DGNSharedCellDefinition* self, uint flags)
 	{
-		Module1.gao(self);
+		Module1.Destruct(self);
 		if ((flags & 1u) != 0u)
 		{
 			Module1.delete(self, 136uL);
@@ -1304,7 +1304,7 @@ internal partial class Module1
 	internal unsafe static void ResetTh(th* self)
 	{
 		// Passes a length of 0 to the string storage call.
-		Module1.feo((StringStorage*)self, 0L);
+		Module1.RebindString((StringStorage*)self, 0L);
 	}
 
 	internal unsafe static tj* GetTiTarget(ti* self)
@@ -1386,7 +1386,7 @@ internal partial class Module1
 
 	internal unsafe static ti* AssignTiFromKey(tl* _Pmap, ti* _Result, WString* _Keyval)
 	{
-		*((long*)_Result) = (long)Module1.gcj(_Pmap, _Keyval);
+		*((long*)_Result) = (long)Module1.FindTreeNode(_Pmap, _Keyval);
 		return _Result;
 	}
 

@@ -99,7 +99,7 @@ internal partial class Module1
     {
         // This is a strict ordering: it is true only when the comparison is negative, so equal
         // strings are never "less". Set ordering depends on this.
-        return 0 > fen((Bentley.Bstdcxx.StringStorage*)_Left, (Bentley.Bstdcxx.StringStorage*)_Right);
+        return 0 > CompareStrings((Bentley.Bstdcxx.StringStorage*)_Left, (Bentley.Bstdcxx.StringStorage*)_Right);
     }
 
     internal static unsafe std.ListNodeOwner** ReinterpretNodeAsTqPtr(std.ListNodeOwner* _Pnode)
@@ -191,7 +191,7 @@ internal partial class Module1
 
     internal static unsafe std.ti* DestroyNodeAndReturn(std.ti* self)
     {
-        gdy((std.SetBase*)self);
+        IncrementTreeIterator((std.SetBase*)self);
         return self;
     }
 
@@ -202,9 +202,9 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodes(std.NodeListOwner* self, std.ListNodeOwner* _Pnode)
     {
-        // This frees exactly one 48-byte node. The size must match the one passed to ekp when the
-        // node was allocated.
-        ekq((void*)_Pnode, 1ul, 48ul);
+        // This frees exactly one 48-byte node. The size must match the one passed to Allocate when
+        // the node was allocated.
+        Deallocate((void*)_Pnode, 1ul, 48ul);
     }
 
     internal static unsafe std.tx* ReinterpretTuAsTx(std.tu* self)
@@ -214,20 +214,20 @@ internal partial class Module1
 
     internal static unsafe std.SetIterator* DestroyHeadAndReturn(std.SetIterator* self)
     {
-        gdy((std.SetBase*)self);
+        IncrementTreeIterator((std.SetBase*)self);
         return self;
     }
 
     internal static unsafe void DeallocateNodeBlock(std.tx* self, std.ListNodeOwner* _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 48ul);
+        Deallocate((void*)_Ptr, _Count, 48ul);
     }
 
     internal static unsafe std.ListNodeOwner* AllocateNodeBlock(std.tx* self, ulong _Count)
     {
-        // The true flag is passed to ekp with every node allocation here. Each block must be
-        // released through ekq with the same count and the 48-byte size.
-        return (std.ListNodeOwner*)ekp(_Count, 48ul, true);
+        // The true flag is passed to Allocate with every node allocation here. Each block must be
+        // released through Deallocate with the same count and the 48-byte size.
+        return (std.ListNodeOwner*)Allocate(_Count, 48ul, true);
     }
 
     internal static unsafe std.ListNodeOwner** GetNodeHeadPointer(std.tl* self)
@@ -237,12 +237,12 @@ internal partial class Module1
 
     internal static unsafe std.ListNodeOwner* AllocateNodeArray(std.ty* self, ulong _Count)
     {
-        return (std.ListNodeOwner*)ekp(_Count, 48ul, true);
+        return (std.ListNodeOwner*)Allocate(_Count, 48ul, true);
     }
 
     internal static unsafe void DeallocateNodeArray(std.ty* self, std.ListNodeOwner* _Ptr, ulong _Count)
     {
-        ekq((void*)_Ptr, _Count, 48ul);
+        Deallocate((void*)_Ptr, _Count, 48ul);
     }
 
     internal static unsafe std.tj* IdentityTjPointerAlt(std.tj* _Arg)
@@ -279,7 +279,7 @@ internal partial class Module1
     internal static unsafe void DeallocateHeadBlock(std.tx* self, std.tj* _Ptr)
     {
         // The string storage is released in place. This does not free the node itself.
-        feo((Bentley.Bstdcxx.StringStorage*)_Ptr, 0L);
+        RebindString((Bentley.Bstdcxx.StringStorage*)_Ptr, 0L);
     }
 
     internal static unsafe std.ListNodeOwner** GetNodeSentinelSlot(std.tl* self)
@@ -355,7 +355,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateBlockAlt(std.ty* _Al, std.tj* _Ptr)
     {
-        feo((Bentley.Bstdcxx.StringStorage*)_Ptr, 0L);
+        RebindString((Bentley.Bstdcxx.StringStorage*)_Ptr, 0L);
     }
 
     internal static unsafe void DestroyNodeRangeB(std.ty* self, std.ListNodeOwner** _Ptr)
@@ -372,14 +372,14 @@ internal partial class Module1
 
     internal static unsafe void DeallocateBlockB(std.ty* self, std.tj* _Ptr)
     {
-        feo((Bentley.Bstdcxx.StringStorage*)_Ptr, 0L);
+        RebindString((Bentley.Bstdcxx.StringStorage*)_Ptr, 0L);
     }
 
     internal static unsafe void* DestroyAndOptionallyFree(std.tj* self, uint flags)
     {
         // The string storage is torn down first. The 16-byte block is freed only when bit 0 of
         // flags is set, so callers destroying an embedded value pass 0.
-        feo((Bentley.Bstdcxx.StringStorage*)self, 0L);
+        RebindString((Bentley.Bstdcxx.StringStorage*)self, 0L);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self, 16ul);
@@ -389,12 +389,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyBlock(std.tj* self)
     {
-        feo((Bentley.Bstdcxx.StringStorage*)self, 0L);
+        RebindString((Bentley.Bstdcxx.StringStorage*)self, 0L);
     }
 
     internal static unsafe Bentley.WString* AssignWString2(Bentley.WString* self, Bentley.WString* other)
     {
-        erq((Bentley.Bstdcxx.StringStorage*)self, (Bentley.Bstdcxx.StringStorage*)other);
+        ShareString((Bentley.Bstdcxx.StringStorage*)self, (Bentley.Bstdcxx.StringStorage*)other);
         return self;
     }
 
@@ -407,7 +407,7 @@ internal partial class Module1
     {
         // The attachment's contents are released before the memory. The 112-byte free happens only
         // when bit 0 of flags is set, and the pointer is returned either way.
-        gaf(self);
+        Destruct(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self, 112ul);
@@ -417,51 +417,51 @@ internal partial class Module1
 
     internal static unsafe void DestroyUtf8String(Bentley.Utf8String* self)
     {
-        gkk((Bentley.Bstdcxx.eg*)self, 0L);
+        RebindNarrowString((Bentley.Bstdcxx.eg*)self, 0L);
     }
 
     internal static unsafe Bentley.DgnPlatform.ElementHandle* AssignElementHandle2(Bentley.DgnPlatform.ElementHandle* self, Bentley.DgnPlatform.ElementHandle* from)
     {
-        // Self-assignment returns early. Without this check, emi would release the handle before
-        // it is copied onto itself.
+        // Self-assignment returns early. Without this check, ReleaseElementHandle would release the
+        // handle before it is copied onto itself.
         if (self == from)
         {
             return self;
         }
         // The old handle state is released first, then the copy is made from the source.
-        emi(self);
+        ReleaseElementHandle(self);
         return CopyElementHandle(self, from);
     }
 
     internal static unsafe void DestroyMeshAnnotationVector(Bentley.MeshAnnotationVector* self)
     {
-        ght((Bentley.Bstdcxx.gv*)self);
+        DestroyVector((Bentley.Bstdcxx.gv*)self);
     }
 
     internal static unsafe void ReleaseStorageUj(Bentley.PointArray* self)
     {
-        gig((Bentley.Bstdcxx.StrokeList*)self);
+        DestroyVector((Bentley.Bstdcxx.StrokeList*)self);
     }
 
     internal static unsafe void ReleaseStorageUk(Bentley.ParamArray* self)
     {
-        gic((Bentley.Bstdcxx.nh*)self);
+        DestroyVector((Bentley.Bstdcxx.nh*)self);
     }
 
     internal static unsafe Bentley.BlockedVectorInt* AssignBlockedVectorInt(Bentley.BlockedVectorInt* self, Bentley.BlockedVectorInt* other)
     {
-        ggd((Bentley.ul*)self, (Bentley.ul*)other);
+        AssignIntVector((Bentley.ul*)self, (Bentley.ul*)other);
         return self;
     }
 
     internal static unsafe void DestroyBlockedVectorInt(Bentley.BlockedVectorInt* self)
     {
-        ghy((Bentley.Bstdcxx.uu*)self);
+        DestroyVector((Bentley.Bstdcxx.uu*)self);
     }
 
     internal static unsafe void DestroyBlockedVectorIntBase(Bentley.ul* self)
     {
-        ghy((Bentley.Bstdcxx.uu*)self);
+        DestroyVector((Bentley.Bstdcxx.uu*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -487,7 +487,7 @@ internal partial class Module1
 
     internal static unsafe Bentley.MaterialMapList* ClearUnAndReturn(Bentley.MaterialMapList* self)
     {
-        giu(self);
+        ClearMaterialMaps(self);
         return self;
     }
 
@@ -597,7 +597,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyUtf8StringBase(Bentley.Bstdcxx.eg* self)
     {
-        gkk(self, 0L);
+        RebindNarrowString(self, 0L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -848,7 +848,7 @@ internal partial class Module1
     {
         // This destroys the annotation in place. The 0 argument means its memory is not freed
         // here.
-        glz(_Ptr, 0u);
+        DeleteMeshAnnotation(_Ptr, 0u);
     }
 
     /// <summary>
@@ -978,8 +978,8 @@ internal partial class Module1
 
     internal static unsafe Bentley.DPoint3d* CopyDPoint3dRange(Bentley.DPoint3d* _First, Bentley.DPoint3d* _Last, Bentley.DPoint3d* _Dest)
     {
-        // gpc copies the range and returns the destination end.
-        return gpc(_First, _Last, _Dest);
+        // CopyElements copies the range and returns the destination end.
+        return CopyElements(_First, _Last, _Dest);
     }
 
     internal static void DoNothingIteratorTag(std.cj tag)
@@ -996,7 +996,7 @@ internal partial class Module1
 
     internal static unsafe Bentley.DVec3d* CopyDVec3dRange(Bentley.DVec3d* _First, Bentley.DVec3d* _Last, Bentley.DVec3d* _Dest)
     {
-        return gpd(_First, _Last, _Dest);
+        return CopyElements(_First, _Last, _Dest);
     }
 
     internal static void DoNothingIteratorTagAlt(std.cj tag)
@@ -1011,7 +1011,7 @@ internal partial class Module1
 
     internal static unsafe int* CopyIntRange(int* _First, int* _Last, int* _Dest)
     {
-        return gpf(_First, _Last, _Dest);
+        return CopyElements(_First, _Last, _Dest);
     }
 
     internal static void DoNothingIteratorTagB(std.cj tag)
@@ -1151,7 +1151,7 @@ internal partial class Module1
 
     internal static unsafe int* CopyIntRangeAlt(int* _First, int* _Last, int* _Dest)
     {
-        return gql(_First, _Last, _Dest);
+        return CopyElementsAlt(_First, _Last, _Dest);
     }
 
     internal static void DoNothingIteratorTagC(std.cj tag)
@@ -1165,7 +1165,7 @@ internal partial class Module1
 
     internal static unsafe Bentley.DVec3d* CopyDVec3dRangeAlt(Bentley.DVec3d* _First, Bentley.DVec3d* _Last, Bentley.DVec3d* _Dest)
     {
-        return gqn(_First, _Last, _Dest);
+        return CopyElementsAlt(_First, _Last, _Dest);
     }
 
     internal static void DoNothingIteratorTagD(std.cj tag)
@@ -1179,7 +1179,7 @@ internal partial class Module1
 
     internal static unsafe Bentley.DPoint3d* CopyDPoint3dRangeAlt(Bentley.DPoint3d* _First, Bentley.DPoint3d* _Last, Bentley.DPoint3d* _Dest)
     {
-        return gqp(_First, _Last, _Dest);
+        return CopyElementsAlt(_First, _Last, _Dest);
     }
 
     internal static void DoNothingIteratorTagE(std.cj tag)

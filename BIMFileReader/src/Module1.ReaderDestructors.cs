@@ -5,33 +5,33 @@
 /// </summary>
 internal unsafe partial class Module1
 {
-    internal static void gfm(DGNFile* self)
+    internal static void Destruct(DGNFile* self)
     {
         TidyWideString((WideString*)self);
     }
 
-    internal static void gaf(DGNAttachment* self)
+    internal static void Destruct(DGNAttachment* self)
     {
         ReleaseAttachment(self);
     }
 
-    internal static void gfn(DGNModel* self)
+    internal static void Destruct(DGNModel* self)
     {
     }
 
-    internal static void gar(DGNCellInstance* self)
+    internal static void Destruct(DGNCellInstance* self)
     {
     }
 
-    internal static void gao(DGNSharedCellDefinition* self)
+    internal static void Destruct(DGNSharedCellDefinition* self)
     {
     }
 
-    internal static void ggf(GraphicMesh* self)
+    internal static void Destruct(GraphicMesh* self)
     {
     }
 
-    internal static void gsp(DGNFileReader* self)
+    internal static void Destruct(DGNFileReader* self)
     {
     }
 }

@@ -12,7 +12,7 @@ namespace BIMFileReader
         {
             if (nativeReader != null)
                 return;
-            nativeReader = (DGNFileReader*)Module1.ekp(1UL, (ulong)sizeof(DGNFileReader), true);
+            nativeReader = (DGNFileReader*)Module1.Allocate(1UL, (ulong)sizeof(DGNFileReader), true);
             byte* bytes = (byte*)nativeReader;
             for (int i = 0; i < sizeof(DGNFileReader); i++)
                 bytes[i] = 0;

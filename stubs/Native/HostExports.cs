@@ -37,7 +37,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Releases the handle: it refers to no element afterwards.
     /// </summary>
-    internal static void emi(ElementHandle* eh)
+    internal static void ReleaseElementHandle(ElementHandle* eh)
     {
         eh->elementRef = null;
         eh->modelRef = null;

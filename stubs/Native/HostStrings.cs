@@ -43,7 +43,7 @@ internal unsafe partial class Module1
     /// Drops this string's reference (freeing the characters with the last one) and links it to
     /// the characters at _Data, or to the null-reference buffer when _Data is 0.
     /// </summary>
-    internal static void feo(StringStorage* self, long _Data)
+    internal static void RebindString(StringStorage* self, long _Data)
     {
         if (!IsNullRef(self))
         {
@@ -57,20 +57,20 @@ internal unsafe partial class Module1
     /// <summary>
     /// Assignment: this string shares the other's characters.
     /// </summary>
-    internal static void erq(StringStorage* self, StringStorage* other)
+    internal static void ShareString(StringStorage* self, StringStorage* other)
     {
         if (GetStringBuffer(self) == GetStringBuffer(other))
             return;
         if (!IsNullRef(other))
             HeaderOf(other)->references++;
-        feo(self, (long)GetStringBuffer(other));
+        RebindString(self, (long)GetStringBuffer(other));
     }
 
     /// <summary>
     /// Copy: the characters are copied into this string's own storage, which is reused when it is
     /// not shared and large enough.
     /// </summary>
-    internal static void fek(StringStorage* self, StringStorage* other)
+    internal static void CopyString(StringStorage* self, StringStorage* other)
     {
         if (GetStringBuffer(self) == GetStringBuffer(other))
             return;
@@ -79,10 +79,10 @@ internal unsafe partial class Module1
         {
             if (length == 0UL)
             {
-                feo(self, 0L);
+                RebindString(self, 0L);
                 return;
             }
-            feo(self, (long)NewStringChars(GrowCapacity(self, HeaderOf(self)->capacity, length), 0UL));
+            RebindString(self, (long)NewStringChars(GrowCapacity(self, HeaderOf(self)->capacity, length), 0UL));
         }
         MoveWideChars(GetStringBuffer(self), GetStringBuffer(other), length);
         HeaderOf(self)->length = length;
@@ -92,14 +92,14 @@ internal unsafe partial class Module1
     /// <summary>
     /// Appends one character, growing the storage when it is shared or full.
     /// </summary>
-    internal static void fel(StringStorage* self, char value)
+    internal static void AppendChar(StringStorage* self, char value)
     {
         ulong length = HeaderOf(self)->length;
         if (IsNullRef(self) || HeaderOf(self)->references > 1L || HeaderOf(self)->capacity < length + 1UL)
         {
             char* chars = NewStringChars(GrowCapacity(self, HeaderOf(self)->capacity, length + 1UL), length);
             MoveWideChars(chars, GetStringBuffer(self), length);
-            feo(self, (long)chars);
+            RebindString(self, (long)chars);
         }
         char* buffer = GetStringBuffer(self);
         buffer[length] = value;
@@ -110,7 +110,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Compares character by character, then by length: negative, zero or positive.
     /// </summary>
-    internal static int fen(StringStorage* left, StringStorage* right)
+    internal static int CompareStrings(StringStorage* left, StringStorage* right)
     {
         ulong leftLength = HeaderOf(left)->length, rightLength = HeaderOf(right)->length;
         char* a = GetStringBuffer(left);
@@ -124,9 +124,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The narrow string's form of feo: its header is also 24 bytes, its characters one byte.
+    /// The narrow string's form of RebindString: its header is also 24 bytes, its characters one byte.
     /// </summary>
-    internal static void gkk(eg* self, long _Data)
+    internal static void RebindNarrowString(eg* self, long _Data)
     {
         StringHeader* header = (StringHeader*)GetBufferHeaderKz(self);
         if (header != (StringHeader*)GetNullRefLc() && --header->references == 0L)
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
     }
 
     // Host vectors.
-    internal static void ghy(uu* self)
+    internal static void DestroyVector(uu* self)
     {
         int** fields = (int**)self;
         if (fields[0] != null)
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
         fields[0] = fields[1] = fields[2] = null;
     }
 
-    internal static void gic(nh* self)
+    internal static void DestroyVector(nh* self)
     {
         DVec3d** fields = (DVec3d**)self;
         if (fields[0] != null)
@@ -151,7 +151,7 @@ internal unsafe partial class Module1
         fields[0] = fields[1] = fields[2] = null;
     }
 
-    internal static void gig(StrokeList* self)
+    internal static void DestroyVector(StrokeList* self)
     {
         DPoint3d** fields = (DPoint3d**)self;
         if (fields[0] != null)
@@ -162,7 +162,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Each 72-byte annotation is destroyed in place before the storage is freed.
     /// </summary>
-    internal static void ght(gv* self)
+    internal static void DestroyVector(gv* self)
     {
         byte** fields = (byte**)self;
         for (byte* annotation = fields[0]; annotation != fields[1]; annotation += 72)
@@ -176,7 +176,7 @@ internal unsafe partial class Module1
     /// A mesh annotation owns nothing the module knows of; the 72-byte block is freed when bit 0
     /// of the flags is set.
     /// </summary>
-    internal static void* glz(MeshAnnotation* self, uint flags)
+    internal static void* DeleteMeshAnnotation(MeshAnnotation* self, uint flags)
     {
         if ((flags & 1U) != 0U)
             delete(self, 72UL);
@@ -186,7 +186,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Empties the list of material map pointers, keeping its storage.
     /// </summary>
-    internal static void giu(MaterialMapList* self)
+    internal static void ClearMaterialMaps(MaterialMapList* self)
     {
         ((long*)self)[1] = ((long*)self)[0];
     }
@@ -194,7 +194,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Assigns the other int vector, reallocating only when this one's storage is too small.
     /// </summary>
-    internal static void ggd(ul* self, ul* other)
+    internal static void AssignIntVector(ul* self, ul* other)
     {
         if (self == other)
             return;
@@ -203,7 +203,7 @@ internal unsafe partial class Module1
         ulong count = (ulong)(source[1] - source[0]);
         if ((ulong)(fields[2] - fields[0]) < count)
         {
-            ghy((uu*)self);
+            DestroyVector((uu*)self);
             fields[0] = fields[1] = AllocateIntsUnhinted(null, count);
             fields[2] = fields[0] + count;
         }
@@ -211,10 +211,10 @@ internal unsafe partial class Module1
     }
 
     // Range copies: each returns the end of what it wrote.
-    internal static DPoint3d* gpc(DPoint3d* _First, DPoint3d* _Last, DPoint3d* _Dest) { return (DPoint3d*)CopyRange(_First, _Last, _Dest); }
-    internal static DPoint3d* gqp(DPoint3d* _First, DPoint3d* _Last, DPoint3d* _Dest) { return (DPoint3d*)CopyRange(_First, _Last, _Dest); }
-    internal static DVec3d* gpd(DVec3d* _First, DVec3d* _Last, DVec3d* _Dest) { return (DVec3d*)CopyRange(_First, _Last, _Dest); }
-    internal static DVec3d* gqn(DVec3d* _First, DVec3d* _Last, DVec3d* _Dest) { return (DVec3d*)CopyRange(_First, _Last, _Dest); }
-    internal static int* gpf(int* _First, int* _Last, int* _Dest) { return (int*)CopyRange(_First, _Last, _Dest); }
-    internal static int* gql(int* _First, int* _Last, int* _Dest) { return (int*)CopyRange(_First, _Last, _Dest); }
+    internal static DPoint3d* CopyElements(DPoint3d* _First, DPoint3d* _Last, DPoint3d* _Dest) { return (DPoint3d*)CopyRange(_First, _Last, _Dest); }
+    internal static DPoint3d* CopyElementsAlt(DPoint3d* _First, DPoint3d* _Last, DPoint3d* _Dest) { return (DPoint3d*)CopyRange(_First, _Last, _Dest); }
+    internal static DVec3d* CopyElements(DVec3d* _First, DVec3d* _Last, DVec3d* _Dest) { return (DVec3d*)CopyRange(_First, _Last, _Dest); }
+    internal static DVec3d* CopyElementsAlt(DVec3d* _First, DVec3d* _Last, DVec3d* _Dest) { return (DVec3d*)CopyRange(_First, _Last, _Dest); }
+    internal static int* CopyElements(int* _First, int* _Last, int* _Dest) { return (int*)CopyRange(_First, _Last, _Dest); }
+    internal static int* CopyElementsAlt(int* _First, int* _Last, int* _Dest) { return (int*)CopyRange(_First, _Last, _Dest); }
 }

@@ -15,36 +15,36 @@ internal unsafe partial class Module1
     /// <summary>
     /// Allocates _Count elements of _Size bytes; a zero count allocates nothing.
     /// </summary>
-    internal static void* ekp(ulong _Count, ulong _Size, bool _Try)
+    internal static void* Allocate(ulong _Count, ulong _Size, bool _Try)
     {
         if (_Count == 0UL)
             return null;
         return (void*)Marshal.AllocHGlobal((IntPtr)(long)(_Count * _Size));
     }
 
-    internal static void ekq(void* _Ptr, ulong _Count, ulong _Size)
+    internal static void Deallocate(void* _Ptr, ulong _Count, ulong _Size)
     {
         if (_Ptr != null)
             Marshal.FreeHGlobal((IntPtr)_Ptr);
     }
 
     // Vectors: first, last and end-of-storage pointers; destroying one frees its storage.
-    internal static void eto(AttachmentBuffer* self) { TidyVector(self, 8UL); }
-    internal static void euf(en* self) { TidyVector(self, 8UL); }
-    internal static void eup(gf* self) { TidyVector(self, 120UL); }
-    internal static void evb(ey* self) { TidyVector(self, 16UL); }
-    internal static void evr(gh* self) { TidyVector(self, 8UL); }
-    internal static void ewo(gk* self) { TidyVector(self, 8UL); }
-    internal static void hih(CharVector* self) { TidyVector(self, 8UL); }
-    internal static void his(IntBuffer* self) { TidyVector(self, 4UL); }
+    internal static void DestroyVector(AttachmentBuffer* self) { TidyVector(self, 8UL); }
+    internal static void DestroyVector(en* self) { TidyVector(self, 8UL); }
+    internal static void DestroyVector(gf* self) { TidyVector(self, 120UL); }
+    internal static void DestroyVector(ey* self) { TidyVector(self, 16UL); }
+    internal static void DestroyVector(gh* self) { TidyVector(self, 8UL); }
+    internal static void DestroyVector(gk* self) { TidyVector(self, 8UL); }
+    internal static void DestroyVector(CharVector* self) { TidyVector(self, 8UL); }
+    internal static void DestroyVector(IntBuffer* self) { TidyVector(self, 4UL); }
 
     /// <summary>
     /// A vector of host wide strings releases each string before its storage.
     /// </summary>
-    internal static void hjc(StringBuffer* self)
+    internal static void DestroyVector(StringBuffer* self)
     {
         for (WString* s = *(WString**)self; s != *(WString**)((byte*)self + 8); s++)
-            feo((StringStorage*)s, 0L);
+            RebindString((StringStorage*)s, 0L);
         TidyVector(self, 8UL);
     }
 
@@ -52,19 +52,19 @@ internal unsafe partial class Module1
     {
         byte** fields = (byte**)self;
         if (fields[0] != null)
-            ekq(fields[0], (ulong)(fields[2] - fields[0]) / elementSize, elementSize);
+            Deallocate(fields[0], (ulong)(fields[2] - fields[0]) / elementSize, elementSize);
         fields[0] = fields[1] = fields[2] = null;
     }
 
     // Tree head nodes: self-linked, black and nil.
-    internal static jk* fda(jm* self) { return (jk*)BuyHeadNode(64UL); }
-    internal static SwapTarget* gvv(StringBase* self) { return (SwapTarget*)BuyHeadNode(56UL); }
-    internal static ListNode* gwf(NodeList* self) { return (ListNode*)BuyHeadNode(48UL); }
-    internal static ListNodeOwner* gwq(NodeListOwner* self) { return (ListNodeOwner*)BuyHeadNode(48UL); }
+    internal static jk* NewTreeHead(jm* self) { return (jk*)BuyHeadNode(64UL); }
+    internal static SwapTarget* NewTreeHead(StringBase* self) { return (SwapTarget*)BuyHeadNode(56UL); }
+    internal static ListNode* NewTreeHead(NodeList* self) { return (ListNode*)BuyHeadNode(48UL); }
+    internal static ListNodeOwner* NewTreeHead(NodeListOwner* self) { return (ListNodeOwner*)BuyHeadNode(48UL); }
 
     private static byte* BuyHeadNode(ulong nodeSize)
     {
-        byte* head = (byte*)ekp(1UL, nodeSize, true);
+        byte* head = (byte*)Allocate(1UL, nodeSize, true);
         Link(head, NodeLeft) = Link(head, NodeParent) = Link(head, NodeRight) = head;
         head[NodeColor] = 1;
         head[NodeIsNil] = 1;
@@ -77,14 +77,14 @@ internal unsafe partial class Module1
     }
 
     // Tree iterators: the first field is the node; ++ moves to the next key, -- to the previous.
-    internal static void fqt(jj* self) { NextNode((byte**)self); }
-    internal static void fdt(jj* self) { PreviousNode((byte**)self); }
-    internal static void fqu(jr* self) { NextNode((byte**)self); }
-    internal static void fxz(jr* self) { PreviousNode((byte**)self); }
-    internal static void gdy(SetBase* self) { NextNode((byte**)self); }
-    internal static void gwx(SetBase* self) { PreviousNode((byte**)self); }
-    internal static void hef(TreeHead* self) { NextNode((byte**)self); }
-    internal static void gwy(TreeHead* self) { PreviousNode((byte**)self); }
+    internal static void IncrementTreeIterator(jj* self) { NextNode((byte**)self); }
+    internal static void DecrementTreeIterator(jj* self) { PreviousNode((byte**)self); }
+    internal static void IncrementTreeIterator(jr* self) { NextNode((byte**)self); }
+    internal static void DecrementTreeIterator(jr* self) { PreviousNode((byte**)self); }
+    internal static void IncrementTreeIterator(SetBase* self) { NextNode((byte**)self); }
+    internal static void DecrementTreeIterator(SetBase* self) { PreviousNode((byte**)self); }
+    internal static void IncrementTreeIterator(TreeHead* self) { NextNode((byte**)self); }
+    internal static void DecrementTreeIterator(TreeHead* self) { PreviousNode((byte**)self); }
 
     /// <summary>
     /// The end position (the head) does not move.
@@ -138,10 +138,10 @@ internal unsafe partial class Module1
     }
 
     // Lookups: the node holding the key, or the head when no node does.
-    internal static jk* fgi(cr* self, GraphicMesh** _Keyval) { return (jk*)FindNode(*(byte**)self, _Keyval, false); }
-    internal static SwapTarget* fgk(ValueBase* self, WString* _Keyval) { return (SwapTarget*)FindNode(*(byte**)self, _Keyval, true); }
-    internal static ListNode* hcu(ListHead* self, WString* _Keyval) { return (ListNode*)FindNode(*(byte**)self, _Keyval, true); }
-    internal static ListNodeOwner* gcj(tl* self, WString* _Keyval) { return (ListNodeOwner*)FindNode(*(byte**)self, _Keyval, true); }
+    internal static jk* FindTreeNode(cr* self, GraphicMesh** _Keyval) { return (jk*)FindNode(*(byte**)self, _Keyval, false); }
+    internal static SwapTarget* FindTreeNode(ValueBase* self, WString* _Keyval) { return (SwapTarget*)FindNode(*(byte**)self, _Keyval, true); }
+    internal static ListNode* FindTreeNode(ListHead* self, WString* _Keyval) { return (ListNode*)FindNode(*(byte**)self, _Keyval, true); }
+    internal static ListNodeOwner* FindTreeNode(tl* self, WString* _Keyval) { return (ListNodeOwner*)FindNode(*(byte**)self, _Keyval, true); }
 
     private static byte* FindNode(byte* head, void* key, bool stringKeys)
     {
@@ -164,17 +164,17 @@ internal unsafe partial class Module1
     private static bool KeyLess(void* left, void* right, bool stringKeys)
     {
         if (stringKeys)
-            return 0 > fen((StringStorage*)left, (StringStorage*)right);
+            return 0 > CompareStrings((StringStorage*)left, (StringStorage*)right);
         return (ulong)*(long*)left < (ulong)*(long*)right;
     }
 
     /// <summary>
     /// Makes a red node of the 64-byte tree holding a copy of the 32-byte value, linked to the head.
     /// </summary>
-    internal static jk* fvd(jm* self, fe* _Val)
+    internal static jk* NewTreeNode(jm* self, fe* _Val)
     {
         byte* head = *(byte**)self;
-        byte* node = (byte*)ekp(1UL, 64UL, true);
+        byte* node = (byte*)Allocate(1UL, 64UL, true);
         Link(node, NodeLeft) = Link(node, NodeParent) = Link(node, NodeRight) = head;
         node[NodeColor] = 0;
         node[NodeIsNil] = 0;
@@ -183,16 +183,16 @@ internal unsafe partial class Module1
     }
 
     // Copy assignment of trees: the head pointer and the element count are the first two fields.
-    internal static void esm(cr* self, cr* _Right) { AssignTree(self, _Right, 64UL, false); }
-    internal static void gtc(ValueBase* self, ValueBase* _Right) { AssignTree(self, _Right, 56UL, true); }
-    internal static void hjp(ListBase* self, ListBase* _Right) { AssignTree(self, _Right, 48UL, true); }
+    internal static void CopyAssignTree(cr* self, cr* _Right) { AssignTree(self, _Right, 64UL, false); }
+    internal static void CopyAssignTree(ValueBase* self, ValueBase* _Right) { AssignTree(self, _Right, 56UL, true); }
+    internal static void CopyAssignTree(ListBase* self, ListBase* _Right) { AssignTree(self, _Right, 48UL, true); }
 
     /// <summary>
     /// Destroys a 24-byte value whose key is a host wide string.
     /// </summary>
-    internal static void fux(fg* self)
+    internal static void DestroyStringKeyedValue(fg* self)
     {
-        feo((StringStorage*)self, 0L);
+        RebindString((StringStorage*)self, 0L);
     }
 
     private static void AssignTree(void* self, void* right, ulong nodeSize, bool stringKeys)
@@ -221,8 +221,8 @@ internal unsafe partial class Module1
             EraseNodes(Link(node, NodeRight), nodeSize, stringKeys);
             byte* left = Link(node, NodeLeft);
             if (stringKeys)
-                feo((StringStorage*)(node + NodeValue), 0L);
-            ekq(node, 1UL, nodeSize);
+                RebindString((StringStorage*)(node + NodeValue), 0L);
+            Deallocate(node, 1UL, nodeSize);
             node = left;
         }
     }
@@ -231,13 +231,13 @@ internal unsafe partial class Module1
     {
         if (source[NodeIsNil] != 0)
             return head;
-        byte* node = (byte*)ekp(1UL, nodeSize, true);
+        byte* node = (byte*)Allocate(1UL, nodeSize, true);
         memmove(node, source, nodeSize);
         Link(node, NodeParent) = parent;
         if (stringKeys)
         {
             *(char**)(node + NodeValue) = (char*)GetNullRefLb() + 12;
-            erq((StringStorage*)(node + NodeValue), (StringStorage*)(source + NodeValue));
+            ShareString((StringStorage*)(node + NodeValue), (StringStorage*)(source + NodeValue));
         }
         Link(node, NodeLeft) = CopyNodes(Link(source, NodeLeft), node, head, nodeSize, stringKeys);
         Link(node, NodeRight) = CopyNodes(Link(source, NodeRight), node, head, nodeSize, stringKeys);
@@ -245,11 +245,11 @@ internal unsafe partial class Module1
     }
 
     // Range copies into raw storage: each returns the end of what it wrote.
-    internal static gg* fkz(gg* _First, gg* _Last, gg* _Dest, kl* _Al) { return (gg*)CopyRange(_First, _Last, _Dest); }
-    internal static gg* fmi(gg* _First, gg* _Last, gg* _Dest, kl* _Al) { return (gg*)CopyRange(_First, _Last, _Dest); }
-    internal static gg* fty(cs _First, cs _Last, gg* _Dest, kl* _Al) { return (gg*)CopyRange(*(void**)&_First, *(void**)&_Last, _Dest); }
-    internal static MeshParents* fmg(MeshParents* _First, MeshParents* _Last, MeshParents* _Dest, jp* _Al) { return (MeshParents*)CopyRange(_First, _Last, _Dest); }
-    internal static MeshParents* fse(cp _First, cp _Last, MeshParents* _Dest, jp* _Al) { return (MeshParents*)CopyRange(*(void**)&_First, *(void**)&_Last, _Dest); }
+    internal static gg* CopyIntoStorage(gg* _First, gg* _Last, gg* _Dest, kl* _Al) { return (gg*)CopyRange(_First, _Last, _Dest); }
+    internal static gg* CopyIntoStorageAlt(gg* _First, gg* _Last, gg* _Dest, kl* _Al) { return (gg*)CopyRange(_First, _Last, _Dest); }
+    internal static gg* CopyIntoStorage(cs _First, cs _Last, gg* _Dest, kl* _Al) { return (gg*)CopyRange(*(void**)&_First, *(void**)&_Last, _Dest); }
+    internal static MeshParents* CopyIntoStorage(MeshParents* _First, MeshParents* _Last, MeshParents* _Dest, jp* _Al) { return (MeshParents*)CopyRange(_First, _Last, _Dest); }
+    internal static MeshParents* CopyIntoStorage(cp _First, cp _Last, MeshParents* _Dest, jp* _Al) { return (MeshParents*)CopyRange(*(void**)&_First, *(void**)&_Last, _Dest); }
 
     private static void* CopyRange(void* first, void* last, void* dest)
     {
@@ -270,7 +270,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees every block and the map.
     /// </summary>
-    internal static void guj(MapAllocator* self)
+    internal static void ClearDeque(MapAllocator* self)
     {
         AdjustmentDeque* deque = (AdjustmentDeque*)self;
         for (ulong i = 0; i < deque->mapSize; i++)
@@ -283,7 +283,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Appends a copy of the element, doubling the map (at least 8 blocks) when it is full.
     /// </summary>
-    internal static void hbk(MapAllocator* self, AdjustmentFactor* _Val)
+    internal static void PushBackDeque(MapAllocator* self, AdjustmentFactor* _Val)
     {
         AdjustmentDeque* deque = (AdjustmentDeque*)self;
         if (deque->size == deque->mapSize)
@@ -307,13 +307,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// The last element.
     /// </summary>
-    internal static AdjustmentFactor* hbl(MapAllocator* self)
+    internal static AdjustmentFactor* DequeBack(MapAllocator* self)
     {
         AdjustmentDeque* deque = (AdjustmentDeque*)self;
         return deque->map[(deque->offset + deque->size - 1UL) % deque->mapSize];
     }
 
-    internal static AdjustmentFactor* hcc(DequeHead* self)
+    internal static AdjustmentFactor* DereferenceDequeIterator(DequeHead* self)
     {
         AdjustmentDeque* deque = *(AdjustmentDeque**)*(void**)self;
         return deque->map[((ulong*)self)[1] % deque->mapSize];
@@ -336,7 +336,7 @@ internal unsafe partial class Module1
     /// Assigns _Count characters of _Right from _Pos (as many as there are); a position past the
     /// end throws. Storage grows by half again, to at least the request rounded up to 7 mod 8.
     /// </summary>
-    internal static hp* fxx(hp* self, hp* _Right, ulong _Pos, ulong _Count)
+    internal static hp* AssignSubstring(hp* self, hp* _Right, ulong _Pos, ulong _Count)
     {
         WideString* left = (WideString*)self;
         WideString* right = (WideString*)_Right;

@@ -131,9 +131,9 @@ namespace BIMTranslator.Tests
             Assert.Equal((ulong)text.Length, ((ulong*)file)[2]);
             Assert.Equal(text, new string(*(char**)file));
 
-            Module1.fxx((hp*)file, name, 10UL, 6UL);
+            Module1.AssignSubstring((hp*)file, name, 10UL, 6UL);
             Assert.Equal("school", new string(*(char**)file));
-            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.fxx((hp*)file, name, 99UL, 1UL));
+            Assert.Throws<ArgumentOutOfRangeException>(() => Module1.AssignSubstring((hp*)file, name, 99UL, 1UL));
 
             Module1.DeleteFile(file, 0U);
             Assert.Equal(0UL, ((ulong*)file)[2]);
