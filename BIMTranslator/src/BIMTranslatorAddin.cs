@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 namespace BIMTranslator
 {
-    class JasonUtil
+    class JsonUtil
     {
-        private void ReadJasonFile()
+        private void ReadJsonFile()
         {
-            string sJasonString = "{\"input\" : \"value\", \"output\" : \"result\"}";
-            var reader = new Newtonsoft.Json.JsonTextReader(new StringReader(sJasonString));
+            string sJsonString = "{\"input\" : \"value\", \"output\" : \"result\"}";
+            var reader = new Newtonsoft.Json.JsonTextReader(new StringReader(sJsonString));
             while (reader.Read())
             {
                 // The sample yields six tokens: StartObject, two PropertyName/String pairs, then
@@ -20,7 +20,7 @@ namespace BIMTranslator
             }
         }
 
-        private void WriteJasonFile()
+        private void WriteJsonFile()
         {
             var sw = new StringWriter();
             var writer = new Newtonsoft.Json.JsonTextWriter(sw);
