@@ -55,7 +55,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateSixteenByteArray(std.lz* c, std.gg* _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 16UL);
+        Deallocate(_Ptr, _Count, 16UL);
     }
 
     internal static std.ko* AsVectorBase(std.ma* c)
@@ -101,7 +101,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateCurvePointerArray(std.mc* c, GraphicCurve** _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 8UL);
+        Deallocate(_Ptr, _Count, 8UL);
     }
 
     internal static std.ku* AsListBase(std.md* c)
@@ -150,7 +150,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateMeshPointerArray(std.me* c, GraphicMesh** _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 8UL);
+        Deallocate(_Ptr, _Count, 8UL);
     }
 
     [SpecialName]
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateCharBuffer(std.lf* c, sbyte* _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 1UL);
+        Deallocate(_Ptr, _Count, 1UL);
     }
 
     internal static std.jf._Bxty* AsBxtyBase(std.ix* c)
@@ -255,7 +255,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateNodeArray(std.mp* c, std.jk* _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 64UL);
+        Deallocate(_Ptr, _Count, 64UL);
     }
 
     internal static std.mp* AsNodeListBase(std.jm* c)
@@ -356,7 +356,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateMeshParentsArray(std.mq* c, MeshParents* _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 120UL);
+        Deallocate(_Ptr, _Count, 120UL);
     }
 
     internal static std.ly* AsStackBase(std.lx* c)
@@ -440,7 +440,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseCharBuffer(std.mk* c, sbyte* _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 1UL);
+        Deallocate(_Ptr, _Count, 1UL);
     }
 
     [SpecialName]
@@ -475,7 +475,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseNodeArray(std.mu* c, std.jk* _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 64UL);
+        Deallocate(_Ptr, _Count, 64UL);
     }
 
     internal static std.jk** AsNodePointerFromList(std.jm* c)
@@ -545,7 +545,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static ulong GetMaxSizeCharBuffer(std.lf* c, std.NilTag A_0)
     {
-        return 18446744073709551615UL;
+        return ulong.MaxValue;
     }
 
     internal static sbyte* AllocateCharBuffer(std.lf* c, ulong _Count)
@@ -595,7 +595,7 @@ internal unsafe partial class Module1
 
     internal static ulong GetMaxSizeCharAlloc(std.mk* _Al)
     {
-        return 18446744073709551615UL;
+        return ulong.MaxValue;
     }
 
     internal static sbyte* AllocateCharBufferAlt(std.mk* c, ulong _Count)
@@ -620,7 +620,7 @@ internal unsafe partial class Module1
 
     internal static ulong GetMaxSizeCharAlt(std.mk* c)
     {
-        return 18446744073709551615UL;
+        return ulong.MaxValue;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -896,9 +896,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SwapBytes(sbyte* _Left, sbyte* _Right)
     {
-        sbyte o = (sbyte)*_Left;
+        sbyte o = *_Left;
         *_Left = *_Right;
-        *_Right = unchecked((sbyte)o);
+        *_Right = o;
     }
 
     internal static void AssignNodePtrSlot(std.mp* c, std.jk** _Ptr, std.jk** i)
@@ -1018,7 +1018,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateWCharBuffer(Bentley.hk* c, char* _Ptr, ulong _Size)
     {
-        bentleyAllocator_free((void*)_Ptr, _Size * 2UL);
+        bentleyAllocator_free(_Ptr, _Size * 2UL);
     }
 
     internal static Bentley.hm* IdentityHmRef(Bentley.Bstdcxx.eg* c, Bentley.hm* i)
@@ -1454,6 +1454,6 @@ internal unsafe partial class Module1
     /// </summary>
     internal static ulong GetMaxSizeHk(Bentley.hk* c)
     {
-        return 9223372036854775807UL;
+        return long.MaxValue;
     }
 }

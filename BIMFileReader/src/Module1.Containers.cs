@@ -101,8 +101,8 @@ internal partial class Module1
     {
         Module1.Destruct(c);
         if ((A_0 & 1U) != 0U)
-            Module1.delete((void*)c, 40UL);
-        return (void*)c;
+            Module1.delete(c, 40UL);
+        return c;
     }
     internal static unsafe ProcessorHandle* SetProcessor(ProcessorHandle* c, ElementGraphicsProcessor* _Ptr)
     {
@@ -150,7 +150,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeNodeList(NodeList* c, ListNode* _Pnode)
     {
-        Module1.Deallocate((void*)_Pnode, 1UL, 48UL);
+        Module1.Deallocate(_Pnode, 1UL, 48UL);
     }
     internal static unsafe ListIterator* AssignListHead(ListHead* c, ListIterator* i)
     {
@@ -159,7 +159,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeListNode(NodeListOwner* c, ListNodeOwner* _Pnode)
     {
-        Module1.Deallocate((void*)_Pnode, 1UL, 48UL);
+        Module1.Deallocate(_Pnode, 1UL, 48UL);
     }
     /// <summary>
     /// The slot array holds pointers, so each element is 8 bytes. _Count must be the same count
@@ -167,7 +167,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeArrayBuffer(ArrayBuffer* c, AdjustmentFactor** _Ptr, ulong _Count)
     {
-        Module1.Deallocate((void*)_Ptr, _Count, 8UL);
+        Module1.Deallocate(_Ptr, _Count, 8UL);
     }
     /// <summary>
     /// Adjustment elements are 32 bytes each, matching AllocateAdjustments and
@@ -175,7 +175,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeArrayBufferElements(ArrayBufferIterator* c, AdjustmentFactor* _Ptr, ulong _Count)
     {
-        Module1.Deallocate((void*)_Ptr, _Count, 32UL);
+        Module1.Deallocate(_Ptr, _Count, 32UL);
     }
     internal static unsafe ArrayBufferIterator* ArrayBufferOf(ProxyHolder* c)
     {
@@ -201,7 +201,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeProxyBuffer(ProxyBuffer* c, _Container_proxy* _Ptr, ulong _Count)
     {
-        Module1.Deallocate((void*)_Ptr, _Count, 16UL);
+        Module1.Deallocate(_Ptr, _Count, 16UL);
     }
     internal static unsafe _Container_proxy* ProxyAt(ProxyBuffer* c, _Container_proxy* _Val)
     {
@@ -234,7 +234,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeMapBase(MapBase* c, ListNode* _Ptr, ulong _Count)
     {
-        Module1.Deallocate((void*)_Ptr, _Count, 48UL);
+        Module1.Deallocate(_Ptr, _Count, 48UL);
     }
     internal static unsafe ListSentinel* ListSentinelOf(NodeList* c)
     {
@@ -271,7 +271,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeVectorAllocator(VectorAllocator* c, AdjustmentFactor** _Ptr, ulong _Count)
     {
-        Module1.Deallocate((void*)_Ptr, _Count, 8UL);
+        Module1.Deallocate(_Ptr, _Count, 8UL);
     }
     internal static unsafe DequeBase* DequeOfProxy(ProxyHolder* c)
     {
@@ -286,7 +286,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeVectorBuffer(VectorBufferAllocator* c, AdjustmentFactor* _Ptr, ulong _Count)
     {
-        Module1.Deallocate((void*)_Ptr, _Count, 32UL);
+        Module1.Deallocate(_Ptr, _Count, 32UL);
     }
     internal static unsafe _Container_proxy* ProxyIdentity(_Container_proxy* _Val)
     {
@@ -301,7 +301,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeProxyAllocator(ProxyAllocator* c, _Container_proxy* _Ptr, ulong _Count)
     {
-        Module1.Deallocate((void*)_Ptr, _Count, 16UL);
+        Module1.Deallocate(_Ptr, _Count, 16UL);
     }
     internal static unsafe ListNode* TreeHeadNode(TreeHead* c)
     {
@@ -335,7 +335,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeTreeAllocator(TreeAllocator* c, ListNode* _Ptr, ulong _Count)
     {
-        Module1.Deallocate((void*)_Ptr, _Count, 48UL);
+        Module1.Deallocate(_Ptr, _Count, 48UL);
     }
     internal static unsafe ListNode** NodeListAsSlots(NodeList* c)
     {
@@ -640,8 +640,8 @@ internal partial class Module1
     {
         Module1.RebindString((StringStorage*)c, 0L);
         if ((A_0 & 1U) != 0U)
-            Module1.delete((void*)c, 16UL);
-        return (void*)c;
+            Module1.delete(c, 16UL);
+        return c;
     }
     internal static unsafe void ReleaseValueNodeBase(ValueNode* c)
     {
@@ -909,7 +909,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeListNodeBase(NodeList* c, ListNode* _Pnode)
     {
-        Module1.Deallocate((void*)_Pnode, 1UL, 48UL);
+        Module1.Deallocate(_Pnode, 1UL, 48UL);
     }
     internal static unsafe MapIterator* ClearMapIterator(MapIterator* c)
     {

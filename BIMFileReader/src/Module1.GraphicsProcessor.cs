@@ -6,17 +6,17 @@ internal partial class Module1
     {
         // The count is in UTF-16 units, so it is doubled to get bytes; memmove keeps overlapping
         // ranges correct.
-        return (char*)memmove((void*)(_S1), (void*)(_S2), _N * 2UL);
+        return (char*)memmove(_S1, _S2, _N * 2UL);
     }
 
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self)
     {
-        __ExceptionPtrDestroy((void*)(self));
+        __ExceptionPtrDestroy(self);
     }
 
     internal static unsafe std.exception_ptr* CopyExceptionPtr(std.exception_ptr* self, std.exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)(self), (void*)(_Rhs));
+        __ExceptionPtrCopy(self, _Rhs);
         return self;
     }
 
@@ -40,7 +40,7 @@ internal partial class Module1
     {
         // A zero count returns the destination at once without calling memmove; otherwise the byte
         // count is twice the character count.
-        return _Count == 0UL ? _First1 : (char*)memmove((void*)(_First1), (void*)(_First2), _Count * 2UL);
+        return _Count == 0UL ? _First1 : (char*)memmove(_First1, _First2, _Count * 2UL);
     }
 
     internal static unsafe void CopyWideChar(char* _Left, char* _Right)
@@ -51,7 +51,7 @@ internal partial class Module1
     internal static unsafe sbyte* MoveBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
     {
         // A zero count returns the destination unchanged; otherwise the count is already in bytes.
-        return _Count == 0UL ? _First1 : (sbyte*)memmove((void*)(_First1), (void*)(_First2), _Count);
+        return _Count == 0UL ? _First1 : (sbyte*)memmove(_First1, _First2, _Count);
     }
 
     internal static unsafe void CopyByte(sbyte* _Left, sbyte* _Right)
@@ -637,7 +637,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKd(std.AttachmentVector* self, DGNAttachment** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the one passed when the array was allocated.
-        Deallocate((void*)(_Ptr), _Count, 8UL);
+        Deallocate(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe DGNAttachment*** CastKfToAttachmentArray(std.kf* self)
@@ -692,7 +692,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKh(std.kh* self, DGNCellInstance** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the allocated count.
-        Deallocate((void*)(_Ptr), _Count, 8UL);
+        Deallocate(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe DGNCellInstance*** CastKjToCellInstanceArray(std.kj* self)
@@ -758,7 +758,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKl(std.kl* self, std.gg* _Ptr, ulong _Count)
     {
         // The slots here are 16 bytes each.
-        Deallocate((void*)(_Ptr), _Count, 16UL);
+        Deallocate(_Ptr, _Count, 16UL);
     }
 
     internal static unsafe std.gg** CastKnToGg(std.kn* self)
@@ -800,7 +800,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKo(std.ko* self, GraphicCurve** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the allocated count.
-        Deallocate((void*)(_Ptr), _Count, 8UL);
+        Deallocate(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe GraphicCurve*** CastKqToGraphicCurveArray(std.kq* self)
@@ -865,7 +865,7 @@ internal partial class Module1
     internal static unsafe void ReleaseKr(std.kr* self, GraphicMesh** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the allocated count.
-        Deallocate((void*)(_Ptr), _Count, 8UL);
+        Deallocate(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe GraphicMesh*** CastKtToGraphicMeshArray(std.kt* self)
@@ -996,7 +996,7 @@ internal partial class Module1
     {
         // This releases one 64-byte node, the same size assumed by ReleaseJm and by the +32 value
         // offset.
-        Deallocate((void*)(_Pnode), 1UL, 64UL);
+        Deallocate(_Pnode, 1UL, 64UL);
     }
 
     internal static unsafe GraphicMesh** GetGraphicMeshFromValue(std.cr* self, std.fe* _Val)
@@ -1013,7 +1013,7 @@ internal partial class Module1
     {
         // Each MeshParents slot is 120 bytes, so the count and size passed here must match those
         // used when the block was allocated.
-        Deallocate((void*)(_Ptr), _Count, 120UL);
+        Deallocate(_Ptr, _Count, 120UL);
     }
 
     internal static unsafe MeshParents** CastJoToMeshParentsAlt(std.jo* self)
@@ -1112,7 +1112,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseLu(std.AttachmentAllocator* self, DGNAttachment** _Ptr, ulong _Count)
     {
-        Deallocate((void*)(_Ptr), _Count, 8UL);
+        Deallocate(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe std.kk* CastLvToKk(std.lv* self)
@@ -1154,7 +1154,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseLw(std.lw* self, DGNCellInstance** _Ptr, ulong _Count)
     {
-        Deallocate((void*)(_Ptr), _Count, 8UL);
+        Deallocate(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessorFcAltTwo(std.ProcessorHandle* self)

@@ -24,7 +24,7 @@ internal partial class Module1
 	internal unsafe static ulong GetMaxAllocationSize(hm* allocator)
 	{
 		// Reports the full 64-bit range as the limit, so size checks against it never fail.
-		return 18446744073709551615uL;
+		return ulong.MaxValue;
 	}
 
 	internal unsafe static void CopySByte(hm* allocator, sbyte* _Ptr, sbyte* _Val)
@@ -924,7 +924,7 @@ internal partial class Module1
 		// the maximum length is copied across.
 		if (_Left != _Right)
 		{
-			Module1.AssignSubstring(_Left, _Right, 0uL, 18446744073709551615uL);
+			Module1.AssignSubstring(_Left, _Right, 0uL, ulong.MaxValue);
 		}
 		return _Left;
 	}
@@ -1035,7 +1035,7 @@ internal partial class Module1
 	{
 		// Unlike AssignHp there is no self-assignment check here; the full range is always passed
 		// on.
-		return Module1.AssignSubstring(_Left, _Right, 0uL, 18446744073709551615uL);
+		return Module1.AssignSubstring(_Left, _Right, 0uL, ulong.MaxValue);
 	}
 
 	internal unsafe static void DestroyCp(cp* self, cp* other)
@@ -1113,7 +1113,7 @@ internal partial class Module1
 	internal unsafe static ulong GetLdMaxSize(ld* allocator, NilTag nil)
 	{
 		// A ceiling of 2^63 - 1, the same value the ml helpers report.
-		return 9223372036854775807uL;
+		return long.MaxValue;
 	}
 
 	internal unsafe static char* AllocateCharsTagged(ld* allocator, ulong _Count)
@@ -1124,7 +1124,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetMlMaxSize(ml* _Al)
 	{
-		return 9223372036854775807uL;
+		return long.MaxValue;
 	}
 
 	internal unsafe static char* AllocateWChars(ml* allocator, ulong _Count)
@@ -1136,7 +1136,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetMlMaxCount(ml* allocator)
 	{
-		return 9223372036854775807uL;
+		return long.MaxValue;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

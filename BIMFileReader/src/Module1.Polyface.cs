@@ -204,7 +204,7 @@ internal partial class Module1
     {
         // This frees exactly one 48-byte node. The size must match the one passed to Allocate when
         // the node was allocated.
-        Deallocate((void*)_Pnode, 1ul, 48ul);
+        Deallocate(_Pnode, 1ul, 48ul);
     }
 
     internal static unsafe std.tx* ReinterpretTuAsTx(std.tu* self)
@@ -220,7 +220,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeBlock(std.tx* self, std.ListNodeOwner* _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 48ul);
+        Deallocate(_Ptr, _Count, 48ul);
     }
 
     internal static unsafe std.ListNodeOwner* AllocateNodeBlock(std.tx* self, ulong _Count)
@@ -242,7 +242,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeArray(std.ty* self, std.ListNodeOwner* _Ptr, ulong _Count)
     {
-        Deallocate((void*)_Ptr, _Count, 48ul);
+        Deallocate(_Ptr, _Count, 48ul);
     }
 
     internal static unsafe std.tj* IdentityTjPointerAlt(std.tj* _Arg)
@@ -382,9 +382,9 @@ internal partial class Module1
         RebindString((Bentley.Bstdcxx.StringStorage*)self, 0L);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self, 16ul);
+            delete(self, 16ul);
         }
-        return (void*)self;
+        return self;
     }
 
     internal static unsafe void DestroyBlock(std.tj* self)
@@ -410,9 +410,9 @@ internal partial class Module1
         Destruct(self);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self, 112ul);
+            delete(self, 112ul);
         }
-        return (void*)self;
+        return self;
     }
 
     internal static unsafe void DestroyUtf8String(Bentley.Utf8String* self)
@@ -640,7 +640,7 @@ internal partial class Module1
     {
         // Each mesh annotation is 72 bytes. The byte count passed to the free call must match what
         // was allocated.
-        bentleyAllocator_free((void*)_Ptr, _Size * 72ul);
+        bentleyAllocator_free(_Ptr, _Size * 72ul);
     }
 
     internal static unsafe std.kv* GetKvPointer(Bentley.Bstdcxx.gx* self)
@@ -651,7 +651,7 @@ internal partial class Module1
     internal static unsafe void DeallocateKv(Bentley.gy* self, std.kv* _Ptr, ulong _Size)
     {
         // Each element in this block is 32 bytes.
-        bentleyAllocator_free((void*)_Ptr, _Size * 32ul);
+        bentleyAllocator_free(_Ptr, _Size * 32ul);
     }
 
     internal static unsafe std.kw* GetKwPointer(Bentley.Bstdcxx.gz* self)
@@ -662,7 +662,7 @@ internal partial class Module1
     internal static unsafe void DeallocateKw(Bentley.ha* self, std.kw* _Ptr, ulong _Size)
     {
         // Each element in this block is 16 bytes.
-        bentleyAllocator_free((void*)_Ptr, _Size * 16ul);
+        bentleyAllocator_free(_Ptr, _Size * 16ul);
     }
 
     internal static unsafe int* GetIntPointer(Bentley.Bstdcxx.uu* self)
@@ -684,7 +684,7 @@ internal partial class Module1
     {
         // The freed size is the element count times 4 bytes for int. It must equal the size used
         // in AllocateInts.
-        bentleyAllocator_free((void*)_Ptr, _Size * 4ul);
+        bentleyAllocator_free(_Ptr, _Size * 4ul);
     }
 
     internal static unsafe Bentley.DVec3d* GetDVec3dPointer(Bentley.Bstdcxx.nh* self)
@@ -705,7 +705,7 @@ internal partial class Module1
     internal static unsafe void DeallocateDVec3ds(Bentley.oa* self, Bentley.DVec3d* _Ptr, ulong _Size)
     {
         // DVec3d elements are 24 bytes each, three doubles.
-        bentleyAllocator_free((void*)_Ptr, _Size * 24ul);
+        bentleyAllocator_free(_Ptr, _Size * 24ul);
     }
 
     internal static unsafe Bentley.DPoint3d* GetDPoint3dPointer(Bentley.Bstdcxx.StrokeList* self)
@@ -726,7 +726,7 @@ internal partial class Module1
     internal static unsafe void DeallocateDPoint3ds(Bentley.ob* self, Bentley.DPoint3d* _Ptr, ulong _Size)
     {
         // DPoint3d elements are 24 bytes each, three doubles.
-        bentleyAllocator_free((void*)_Ptr, _Size * 24ul);
+        bentleyAllocator_free(_Ptr, _Size * 24ul);
     }
 
     internal static unsafe void SwapPolyfaceHeaders(Bentley.IndexArray* self, Bentley.IndexArray* rhs)
@@ -890,7 +890,7 @@ internal partial class Module1
     internal static unsafe void DeallocateBytes(Bentley.hm* self, sbyte* _Ptr, ulong _Size)
     {
         // Here the size is already in bytes, so no scaling is applied.
-        bentleyAllocator_free((void*)_Ptr, _Size);
+        bentleyAllocator_free(_Ptr, _Size);
     }
 
     internal static unsafe Bentley.SegmentList* ReturnHfArg(Bentley.Bstdcxx.ut* self, Bentley.SegmentList* __ptr)

@@ -526,12 +526,12 @@ namespace BIMTranslator
         /// </summary>
         private static void DoPointOffset(double[] tempVertexes, clr_Mesh clrMesh, int scale = 100)
         {
-            double x = (double)clrMesh.minPt[0];
-            double y = (double)clrMesh.minPt[1];
-            double z = (double)clrMesh.minPt[2];
-            clrMesh.minPt[0] = 0x00;
-            clrMesh.minPt[1] = 0x00;
-            clrMesh.minPt[2] = 0x00;
+            double x = clrMesh.minPt[0];
+            double y = clrMesh.minPt[1];
+            double z = clrMesh.minPt[2];
+            clrMesh.minPt[0] = 0.0;
+            clrMesh.minPt[1] = 0.0;
+            clrMesh.minPt[2] = 0.0;
             clrMesh.maxPt[0] = (clrMesh.maxPt[0] - x) * scale;
             clrMesh.maxPt[1] = (clrMesh.maxPt[1] - y) * scale;
             clrMesh.maxPt[2] = (clrMesh.maxPt[2] - z) * scale;

@@ -346,7 +346,7 @@ namespace BIMTranslator
                                             // the model's mesh list, which is also how
                                             // meshIdAndTransforms is keyed.
                                             var index = meshInfors.IndexOf(combined2.meshes[0]);
-                                            combined2.transforms = instance.meshIdAndTransforms[(int)index];
+                                            combined2.transforms = instance.meshIdAndTransforms[index];
                                             combinedMeshesinOrder.Add(combined2);
                                         }
 
@@ -362,7 +362,7 @@ namespace BIMTranslator
                                                 combined2.meshes.Add(mesh);
                                                 combined2.meshIndexes.Add(mesh.meshIndex);
                                                 var index = meshInfors.IndexOf(mesh);
-                                                combined2.transforms = instance.meshIdAndTransforms[(int)index];
+                                                combined2.transforms = instance.meshIdAndTransforms[index];
                                                 combinedMeshesinOrder.Add(combined2);
                                             }
                                         }
@@ -550,7 +550,7 @@ namespace BIMTranslator
                     int[] tempIndice = new int[curMesh.indices.Count()];
                     for (var i = 0; i < curMesh.indices.Count(); i++)
                     {
-                        tempIndice[i] = (int)curMesh.indices[i];
+                        tempIndice[i] = curMesh.indices[i];
                     }
                     for (var i = 0; i < tempIndice.Count(); i++)
                     {
@@ -597,7 +597,7 @@ namespace BIMTranslator
                     {
                         var count = vertices.Count() * 2 / 3 - uvList.Count();
                         for (int k = 0; k < count; k++)
-                            uvList.Add((float)0);
+                            uvList.Add(0f);
                     }
 
                     string blockStr = string.Empty;
