@@ -1126,14 +1126,14 @@ internal unsafe partial class Module1
     /// <summary>
     /// Size ceiling for wide string storage. GrowCapacity callers must stay below it.
     /// </summary>
-    internal static ulong GetMaxSizeEf(Bentley.Bstdcxx.StringStorage* c)
+    internal static ulong GetMaxSizeStringStorage(Bentley.Bstdcxx.StringStorage* c)
     {
         return 9223372036854775794UL;
     }
 
     /// <summary>
     /// Returns the larger of the ~1.62x growth, A_0 + 8, and the requested size A_1. The arithmetic
-    /// is unchecked, so the caller must keep A_0 within GetMaxSizeEf.
+    /// is unchecked, so the caller must keep A_0 within GetMaxSizeStringStorage.
     /// </summary>
     internal static ulong GrowCapacity(Bentley.Bstdcxx.StringStorage* c, ulong A_0, ulong A_1)
     {

@@ -89,7 +89,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ConstructArgs* AssignDu(std.ConstructArgs* self, std.ConstructArgs* other)
+    internal static unsafe std.ConstructArgs* AssignConstructArgs(std.ConstructArgs* self, std.ConstructArgs* other)
     {
         return self;
     }
@@ -338,7 +338,7 @@ internal partial class Module1
         return *(long*)(self) != *(long*)(_Right);
     }
 
-    internal static unsafe std.ff* CopyIteratorFi(std.ValueBase* self, std.ff* i)
+    internal static unsafe std.ff* CopyIteratorValueBase(std.ValueBase* self, std.ff* i)
     {
         *(long*)(i) = *(long*)(self);
         return i;
@@ -361,13 +361,13 @@ internal partial class Module1
         return (DGNAttachment**)*(long*)(self);
     }
 
-    internal static unsafe std.gd* CopyIteratorEo(std.AttachmentBuffer* self, std.gd* i)
+    internal static unsafe std.gd* CopyIteratorAttachmentBuffer(std.AttachmentBuffer* self, std.gd* i)
     {
         *(long*)(i) = *(long*)(self);
         return i;
     }
 
-    internal static unsafe void DisposeEo(std.AttachmentBuffer* self)
+    internal static unsafe void DisposeAttachmentBuffer(std.AttachmentBuffer* self)
     {
         DestroyVector(self);
     }
@@ -400,7 +400,7 @@ internal partial class Module1
         DestroyVector(self);
     }
 
-    internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessorFc(std.ProcessorHandle* self)
+    internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessor(std.ProcessorHandle* self)
     {
         return (ElementGraphicsProcessor*)*(long*)(self);
     }
@@ -448,7 +448,7 @@ internal partial class Module1
         DestroyVector(self);
     }
 
-    internal static unsafe Bentley.IndexArray* InitBentleyHd(Bentley.IndexArray* self)
+    internal static unsafe Bentley.IndexArray* InitIndexArray(Bentley.IndexArray* self)
     {
         *(long*)(self) = 0L;
         return self;
@@ -471,7 +471,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void ClearEf(Bentley.Bstdcxx.StringStorage* self)
+    internal static unsafe void ClearStringStorage(Bentley.Bstdcxx.StringStorage* self)
     {
         RebindString(self, 0L);
     }
@@ -590,22 +590,22 @@ internal partial class Module1
         return *(long*)(self) == *(long*)(_Right);
     }
 
-    internal static unsafe std.SwapTarget** CastJuToJs(std.StringBase* self)
+    internal static unsafe std.SwapTarget** CastStringBaseToSwapTarget(std.StringBase* self)
     {
         return (std.SwapTarget**)(self);
     }
 
-    internal static unsafe std.jt* CastJuToJt(std.StringBase* self)
+    internal static unsafe std.jt* CastStringBaseToJt(std.StringBase* self)
     {
         return (std.jt*)(self);
     }
 
-    internal static unsafe std.IteratorBase2* CastJuToJv(std.StringBase* self)
+    internal static unsafe std.IteratorBase2* CastStringBaseToIteratorBase2(std.StringBase* self)
     {
         return (std.IteratorBase2*)(self);
     }
 
-    internal static unsafe std.ff* CopyIteratorFiByKey(std.ValueBase* self, std.ff* i, Bentley.WString* _Keyval)
+    internal static unsafe std.ff* CopyIteratorValueBaseByKey(std.ValueBase* self, std.ff* i, Bentley.WString* _Keyval)
     {
         *(long*)(i) = (long)FindTreeNode(self, _Keyval);
         return i;
@@ -634,7 +634,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void ReleaseKd(std.AttachmentVector* self, DGNAttachment** _Ptr, ulong _Count)
+    internal static unsafe void ReleaseAttachmentVector(std.AttachmentVector* self, DGNAttachment** _Ptr, ulong _Count)
     {
         // Size 8 per slot; the count must equal the one passed when the array was allocated.
         Deallocate(_Ptr, _Count, 8UL);
@@ -655,12 +655,12 @@ internal partial class Module1
         return (std.kg*)(self);
     }
 
-    internal static unsafe std.AttachmentVector* CastKfToKd(std.kf* self)
+    internal static unsafe std.AttachmentVector* CastKfToAttachmentVector(std.kf* self)
     {
         return (std.AttachmentVector*)(self);
     }
 
-    internal static unsafe std.AttachmentVector* CastKfToKdAlt(std.kf* self)
+    internal static unsafe std.AttachmentVector* CastKfToAttachmentVectorAlt(std.kf* self)
     {
         return (std.AttachmentVector*)(self);
     }
@@ -673,7 +673,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void AssignRangeEo(std.AttachmentBuffer* self, DGNAttachment** _First, DGNAttachment** _Last)
+    internal static unsafe void AssignRangeAttachmentBuffer(std.AttachmentBuffer* self, DGNAttachment** _First, DGNAttachment** _Last)
     {
     }
 
@@ -732,7 +732,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessorFcAlt(std.ProcessorHandle* self)
+    internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessorAlt(std.ProcessorHandle* self)
     {
         return (ElementGraphicsProcessor*)*(long*)(self);
     }
@@ -1035,7 +1035,7 @@ internal partial class Module1
         return (std.lp*)(self);
     }
 
-    internal static unsafe std.IteratorBase2* CastLoToJv(std.lo* self)
+    internal static unsafe std.IteratorBase2* CastLoToIteratorBase2(std.lo* self)
     {
         return (std.IteratorBase2*)(self);
     }
@@ -1071,12 +1071,12 @@ internal partial class Module1
         return (std.kg*)(self);
     }
 
-    internal static unsafe std.AttachmentVector* CastLtToKd(std.lt* self)
+    internal static unsafe std.AttachmentVector* CastLtToAttachmentVector(std.lt* self)
     {
         return (std.AttachmentVector*)(self);
     }
 
-    internal static unsafe std.AttachmentVector* CastLtToKdAlt(std.lt* self)
+    internal static unsafe std.AttachmentVector* CastLtToAttachmentVectorAlt(std.lt* self)
     {
         return (std.AttachmentVector*)(self);
     }
@@ -1091,9 +1091,9 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe DGNAttachment** AllocateKdArray(std.AttachmentVector* self, ulong _Count)
+    internal static unsafe DGNAttachment** AllocateAttachmentVectorArray(std.AttachmentVector* self, ulong _Count)
     {
-        // Allocates count slots of 8 bytes each; the count should stay within MaxSizeEo.
+        // Allocates count slots of 8 bytes each; the count should stay within MaxSizeAttachmentBuffer.
         return (DGNAttachment**)Allocate(_Count, 8UL, true);
     }
 
@@ -1102,7 +1102,7 @@ internal partial class Module1
         return (std.kg*)(self);
     }
 
-    internal static unsafe ulong MaxSizeEo(std.AttachmentBuffer* self)
+    internal static unsafe ulong MaxSizeAttachmentBuffer(std.AttachmentBuffer* self)
     {
         // The limit is 2^64 - 1 divided by the 8-byte pointer size and rounded down
         // (18446744073709551615 / 8 = 2305843009213693951), so count * 8 can never overflow a
@@ -1110,7 +1110,7 @@ internal partial class Module1
         return 2305843009213693951UL;
     }
 
-    internal static unsafe void ReleaseLu(std.AttachmentAllocator* self, DGNAttachment** _Ptr, ulong _Count)
+    internal static unsafe void ReleaseAttachmentAllocator(std.AttachmentAllocator* self, DGNAttachment** _Ptr, ulong _Count)
     {
         Deallocate(_Ptr, _Count, 8UL);
     }
@@ -1157,7 +1157,7 @@ internal partial class Module1
         Deallocate(_Ptr, _Count, 8UL);
     }
 
-    internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessorFcAltTwo(std.ProcessorHandle* self)
+    internal static unsafe ElementGraphicsProcessor* GetGraphicsProcessorAltTwo(std.ProcessorHandle* self)
     {
         return (ElementGraphicsProcessor*)*(long*)(self);
     }

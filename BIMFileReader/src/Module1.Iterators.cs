@@ -103,7 +103,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsLu(AttachmentAllocator* _Left, AttachmentAllocator* _Right)
+	internal unsafe static bool EqualsAttachmentAllocator(AttachmentAllocator* _Left, AttachmentAllocator* _Right)
 	{
 		// Always true, so any two of these allocators are treated as interchangeable. Memory from
 		// one may be freed through another.
@@ -313,14 +313,14 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static StringView* CastJuToOo(StringBase* self)
+	internal unsafe static StringView* CastStringBaseToStringView(StringBase* self)
 	{
 		return (StringView*)self;
 	}
 
-	internal unsafe static void FreeJuNode(StringBase* allocator, SwapTarget* _Pnode)
+	internal unsafe static void FreeStringBaseNode(StringBase* allocator, SwapTarget* _Pnode)
 	{
-		// Frees one 56-byte node, the same size that AllocateJsNodes uses.
+		// Frees one 56-byte node, the same size that AllocateSwapTargetNodes uses.
 		Module1.Deallocate(_Pnode, 1, 56uL);
 	}
 
@@ -330,7 +330,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static StringView* CastLpToOo(lp* _Left)
+	internal unsafe static StringView* CastLpToStringView(lp* _Left)
 	{
 		return (StringView*)_Left;
 	}
@@ -341,21 +341,21 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void FreeJsRange(StringView* allocator, SwapTarget* _Ptr, ulong _Count)
+	internal unsafe static void FreeSwapTargetRange(StringView* allocator, SwapTarget* _Ptr, ulong _Count)
 	{
 		// Frees _Count elements of 56 bytes each. The count must equal the one passed to the
 		// allocation.
 		Module1.Deallocate(_Ptr, _Count, 56uL);
 	}
 
-	internal unsafe static SwapTarget* AllocateJsNodes(StringView* allocator, ulong _Count)
+	internal unsafe static SwapTarget* AllocateSwapTargetNodes(StringView* allocator, ulong _Count)
 	{
 		// Allocates _Count elements of 56 bytes. Every block must be returned with that same
 		// 56-byte size.
 		return (SwapTarget*)Module1.Allocate(_Count, 56uL, true);
 	}
 
-	internal unsafe static SwapTarget** GetFiRootPtr(ValueBase* self)
+	internal unsafe static SwapTarget** GetValueBaseRootPtr(ValueBase* self)
 	{
 		// The first 8 bytes of self hold the root node address, returned here without a null
 		// check.
@@ -397,13 +397,13 @@ internal partial class Module1
 		return _Result;
 	}
 
-	internal unsafe static SwapTarget* AllocateJsOp(OptionalBase* allocator, ulong _Count)
+	internal unsafe static SwapTarget* AllocateSwapTargetOptionalBase(OptionalBase* allocator, ulong _Count)
 	{
-		// Uses the same 56-byte element size as FreeJsOp.
+		// Uses the same 56-byte element size as FreeSwapTargetOptionalBase.
 		return (SwapTarget*)Module1.Allocate(_Count, 56uL, true);
 	}
 
-	internal unsafe static void FreeJsOp(OptionalBase* allocator, SwapTarget* _Ptr, ulong _Count)
+	internal unsafe static void FreeSwapTargetOptionalBase(OptionalBase* allocator, SwapTarget* _Ptr, ulong _Count)
 	{
 		Module1.Deallocate(_Ptr, _Count, 56uL);
 	}
@@ -470,21 +470,21 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static SwapTarget** ReturnJsPtrPtr(SwapTarget** _Val)
+	internal unsafe static SwapTarget** ReturnSwapTargetPtrPtr(SwapTarget** _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static void DestroyJsPtrRange(StringView* allocator, SwapTarget** _Ptr)
+	internal unsafe static void DestroySwapTargetPtrRange(StringView* allocator, SwapTarget** _Ptr)
 	{
 	}
 
-	internal unsafe static void CopyJsPtr(StringView* allocator, SwapTarget** _Ptr, SwapTarget** _Val)
+	internal unsafe static void CopySwapTargetPtr(StringView* allocator, SwapTarget** _Ptr, SwapTarget** _Val)
 	{
 		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
 	}
 
-	internal unsafe static void ResetFgOo(StringView* allocator, fg* _Ptr)
+	internal unsafe static void ResetFgStringView(StringView* allocator, fg* _Ptr)
 	{
 		Module1.DestroyStringKeyedValue(_Ptr);
 	}
@@ -513,14 +513,14 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static SwapTarget** GetFiRootEnd(ValueBase* self)
+	internal unsafe static SwapTarget** GetValueBaseRootEnd(ValueBase* self)
 	{
 		// Returns the root address plus 16 bytes, read from the first 8 bytes of self.
-		// GetFiRootPtr reads the same slot with no offset.
+		// GetValueBaseRootPtr reads the same slot with no offset.
 		return (SwapTarget**)((*(long*)self) + 16L);
 	}
 
-	internal unsafe static ulong GetFiMaxSize(ValueBase* self)
+	internal unsafe static ulong GetValueBaseMaxSize(ValueBase* self)
 	{
 		// A fixed ceiling, shared by the StringView and OptionalBase max-size and max-count
 		// helpers.
@@ -532,12 +532,12 @@ internal partial class Module1
 		return 288230376151711743uL;
 	}
 
-	internal unsafe static ulong GetOoMaxSize(StringView* allocator, NilTag nil)
+	internal unsafe static ulong GetStringViewMaxSize(StringView* allocator, NilTag nil)
 	{
 		return 329406144173384850uL;
 	}
 
-	internal unsafe static StringView* CastJuToOoAlt(StringBase* _Left)
+	internal unsafe static StringView* CastStringBaseToStringViewAlt(StringBase* _Left)
 	{
 		return (StringView*)_Left;
 	}
@@ -547,12 +547,12 @@ internal partial class Module1
 		return 288230376151711743uL;
 	}
 
-	internal unsafe static StringView* CastLpToOoAlt(lp* _Left)
+	internal unsafe static StringView* CastLpToStringViewAlt(lp* _Left)
 	{
 		return (StringView*)_Left;
 	}
 
-	internal unsafe static ulong GetOpMaxSize(OptionalBase* _Al)
+	internal unsafe static ulong GetOptionalBaseMaxSize(OptionalBase* _Al)
 	{
 		return 329406144173384850uL;
 	}
@@ -562,7 +562,7 @@ internal partial class Module1
 		return 288230376151711743uL;
 	}
 
-	internal unsafe static ulong GetOpMaxCount(OptionalBase* allocator)
+	internal unsafe static ulong GetOptionalBaseMaxCount(OptionalBase* allocator)
 	{
 		return 329406144173384850uL;
 	}
@@ -592,7 +592,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static SwapTarget* ReturnJsNode(ValueBase* self, SwapTarget* _Node, fg* unusedValue)
+	internal unsafe static SwapTarget* ReturnSwapTargetNode(ValueBase* self, SwapTarget* _Node, fg* unusedValue)
 	{
 		return _Node;
 	}
@@ -607,21 +607,21 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void DestroyJsOpPtr(OptionalBase* _Al, SwapTarget** _Ptr)
+	internal unsafe static void DestroySwapTargetOptionalBasePtr(OptionalBase* _Al, SwapTarget** _Ptr)
 	{
 	}
 
-	internal unsafe static SwapTarget** ReturnJsPtrArg(SwapTarget** _Arg)
+	internal unsafe static SwapTarget** ReturnSwapTargetPtrArg(SwapTarget** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void CopyJsOpPtr(OptionalBase* _Al, SwapTarget** _Ptr, SwapTarget** _Val)
+	internal unsafe static void CopySwapTargetOptionalBasePtr(OptionalBase* _Al, SwapTarget** _Ptr, SwapTarget** _Val)
 	{
 		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
 	}
 
-	internal unsafe static void ResetFgOp(OptionalBase* _Al, fg* _Ptr)
+	internal unsafe static void ResetFgOptionalBase(OptionalBase* _Al, fg* _Ptr)
 	{
 		Module1.DestroyStringKeyedValue(_Ptr);
 	}
@@ -685,16 +685,16 @@ internal partial class Module1
 		return Module1.NewTreeNode((jm*)list, _Val);
 	}
 
-	internal unsafe static void DestroyJsOpRange(OptionalBase* allocator, SwapTarget** _Ptr)
+	internal unsafe static void DestroySwapTargetOptionalBaseRange(OptionalBase* allocator, SwapTarget** _Ptr)
 	{
 	}
 
-	internal unsafe static void CopyJsOpRange(OptionalBase* allocator, SwapTarget** _Ptr, SwapTarget** _Val)
+	internal unsafe static void CopySwapTargetOptionalBaseRange(OptionalBase* allocator, SwapTarget** _Ptr, SwapTarget** _Val)
 	{
 		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
 	}
 
-	internal unsafe static void ResetFgOpAlt(OptionalBase* allocator, fg* _Ptr)
+	internal unsafe static void ResetFgOptionalBaseAlt(OptionalBase* allocator, fg* _Ptr)
 	{
 		Module1.DestroyStringKeyedValue(_Ptr);
 	}
@@ -974,7 +974,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void FreeJuRoot(StringBase* self)
+	internal unsafe static void FreeStringBaseRoot(StringBase* self)
 	{
 		// Frees the node whose address sits in the first 8 bytes of self, as one 56-byte element.
 		// The same size must be passed as when it was allocated.
@@ -1042,7 +1042,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void FreeJsNode(StringBase* allocator, SwapTarget* _Pnode)
+	internal unsafe static void FreeSwapTargetNode(StringBase* allocator, SwapTarget* _Pnode)
 	{
 		Module1.Deallocate(_Pnode, 1, 56uL);
 	}
@@ -1315,7 +1315,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool EqualsTk(SetIterator* _Left, SetIterator* _Right)
+	internal unsafe static bool EqualsSetIterator(SetIterator* _Left, SetIterator* _Right)
 	{
 		return *(long*)_Left == *(long*)_Right;
 	}
@@ -1352,7 +1352,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static ListNodeOwner* GetTpTarget(SetBase* self)
+	internal unsafe static ListNodeOwner* GetSetBaseTarget(SetBase* self)
 	{
 		return (ListNodeOwner*)*(long*)self;
 	}
@@ -1363,23 +1363,23 @@ internal partial class Module1
 		return (tj*)(*(long*)_Left + 32L);
 	}
 
-	internal unsafe static ti* StoreTqTi(ti* self, ListNodeOwner* _Pnode, tr* _Plist)
+	internal unsafe static ti* StoreListNodeOwnerTi(ti* self, ListNodeOwner* _Pnode, tr* _Plist)
 	{
 		*(long*)self = (long)_Pnode;
 		return self;
 	}
 
-	internal unsafe static ListNodeOwner** CastTsToTqPtr(NodeListOwner* self)
+	internal unsafe static ListNodeOwner** CastNodeListOwnerToListNodeOwnerPtr(NodeListOwner* self)
 	{
 		return (ListNodeOwner**)self;
 	}
 
-	internal unsafe static tr* CastTsToTr(NodeListOwner* self)
+	internal unsafe static tr* CastNodeListOwnerToTr(NodeListOwner* self)
 	{
 		return (tr*)self;
 	}
 
-	internal unsafe static IteratorBase2* CastTsToJv(NodeListOwner* self)
+	internal unsafe static IteratorBase2* CastNodeListOwnerToIteratorBase2(NodeListOwner* self)
 	{
 		return (IteratorBase2*)self;
 	}

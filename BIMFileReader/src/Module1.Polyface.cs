@@ -7,7 +7,7 @@ internal partial class Module1
         return (std.tu*)self;
     }
 
-    internal static unsafe std.IteratorBase2* ReinterpretAsJv(std.tt* self)
+    internal static unsafe std.IteratorBase2* ReinterpretAsIteratorBase2(std.tt* self)
     {
         return (std.IteratorBase2*)self;
     }
@@ -78,12 +78,12 @@ internal partial class Module1
         return (Bentley.WString*)_Val;
     }
 
-    internal static unsafe std.ListNodeOwner** ReinterpretAsTqPointer(std.NodeListOwner* self)
+    internal static unsafe std.ListNodeOwner** ReinterpretAsListNodeOwnerPointer(std.NodeListOwner* self)
     {
         return (std.ListNodeOwner**)self;
     }
 
-    internal static unsafe std.ListNodeOwner** ReinterpretNodeAsTq(std.ListNodeOwner* _Pnode)
+    internal static unsafe std.ListNodeOwner** ReinterpretNodeAsListNodeOwner(std.ListNodeOwner* _Pnode)
     {
         return (std.ListNodeOwner**)_Pnode;
     }
@@ -102,17 +102,17 @@ internal partial class Module1
         return 0 > CompareStrings((Bentley.Bstdcxx.StringStorage*)_Left, (Bentley.Bstdcxx.StringStorage*)_Right);
     }
 
-    internal static unsafe std.ListNodeOwner** ReinterpretNodeAsTqPtr(std.ListNodeOwner* _Pnode)
+    internal static unsafe std.ListNodeOwner** ReinterpretNodeAsListNodeOwnerPtr(std.ListNodeOwner* _Pnode)
     {
         return (std.ListNodeOwner**)_Pnode;
     }
 
-    internal static unsafe std.tr* ReinterpretTsAsTr(std.NodeListOwner* self)
+    internal static unsafe std.tr* ReinterpretNodeListOwnerAsTr(std.NodeListOwner* self)
     {
         return (std.tr*)self;
     }
 
-    internal static unsafe std.IteratorBase2* ReinterpretTsAsJv(std.NodeListOwner* self)
+    internal static unsafe std.IteratorBase2* ReinterpretNodeListOwnerAsIteratorBase2(std.NodeListOwner* self)
     {
         return (std.IteratorBase2*)self;
     }
@@ -122,7 +122,7 @@ internal partial class Module1
         return (std.tu*)self;
     }
 
-    internal static unsafe std.IteratorBase2* ReinterpretTtAsJv(std.tt* self)
+    internal static unsafe std.IteratorBase2* ReinterpretTtAsIteratorBase2(std.tt* self)
     {
         return (std.IteratorBase2*)self;
     }
@@ -195,7 +195,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.tx* ReinterpretTsAsTx(std.NodeListOwner* self)
+    internal static unsafe std.tx* ReinterpretNodeListOwnerAsTx(std.NodeListOwner* self)
     {
         return (std.tx*)self;
     }
@@ -301,7 +301,7 @@ internal partial class Module1
         return 384307168202282325ul;
     }
 
-    internal static unsafe std.tx* ReinterpretTsAsTxAlt(std.NodeListOwner* self)
+    internal static unsafe std.tx* ReinterpretNodeListOwnerAsTxAlt(std.NodeListOwner* self)
     {
         return (std.tx*)self;
     }
@@ -438,12 +438,12 @@ internal partial class Module1
         DestroyVector((Bentley.Bstdcxx.gv*)self);
     }
 
-    internal static unsafe void ReleaseStorageUj(Bentley.PointArray* self)
+    internal static unsafe void ReleaseStoragePointArray(Bentley.PointArray* self)
     {
         DestroyVector((Bentley.Bstdcxx.StrokeList*)self);
     }
 
-    internal static unsafe void ReleaseStorageUk(Bentley.ParamArray* self)
+    internal static unsafe void ReleaseStorageParamArray(Bentley.ParamArray* self)
     {
         DestroyVector((Bentley.Bstdcxx.nh*)self);
     }
@@ -485,7 +485,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe Bentley.MaterialMapList* ClearUnAndReturn(Bentley.MaterialMapList* self)
+    internal static unsafe Bentley.MaterialMapList* ClearMaterialMapListAndReturn(Bentley.MaterialMapList* self)
     {
         ClearMaterialMaps(self);
         return self;
@@ -829,7 +829,7 @@ internal partial class Module1
         return *(int**)self + index;
     }
 
-    internal static unsafe Bentley.IndexArray* IdentityHd(Bentley.IndexArray* _Arg)
+    internal static unsafe Bentley.IndexArray* IdentityIndexArray(Bentley.IndexArray* _Arg)
     {
         return _Arg;
     }
@@ -893,7 +893,7 @@ internal partial class Module1
         bentleyAllocator_free(_Ptr, _Size);
     }
 
-    internal static unsafe Bentley.SegmentList* ReturnHfArg(Bentley.Bstdcxx.ut* self, Bentley.SegmentList* __ptr)
+    internal static unsafe Bentley.SegmentList* ReturnSegmentListArg(Bentley.Bstdcxx.ut* self, Bentley.SegmentList* __ptr)
     {
         return __ptr;
     }
@@ -956,7 +956,7 @@ internal partial class Module1
         return 768614336404564650ul;
     }
 
-    internal static unsafe ulong GetNgMaxSize(Bentley.Bstdcxx.StrokeList* self)
+    internal static unsafe ulong GetStrokeListMaxSize(Bentley.Bstdcxx.StrokeList* self)
     {
         return 768614336404564650ul;
     }
