@@ -31,7 +31,7 @@ namespace BIMTranslator
             mesh = null;
             meshInforInstances = new List<MeshInfor>();
 
-            string strColor = string.Empty;
+            string strTransform = string.Empty;
 
             // This is the same array as clrMesh.coordinates, so the scaling and offset below
             // change the native mesh's coordinates in place.
@@ -130,21 +130,20 @@ namespace BIMTranslator
             int transformIndex = 0;
             foreach (double[] transform in transforms)
             {
-                strColor = string.Empty;
-                double[] ndtran = transform;
+                strTransform = string.Empty;
 
                 if(settings.bDoBasePtOffset)
                 {
                     // Adds the offset back in unscaled units, turned by the transform's rotation,
                     // and divides the rotation terms by Scale, so the transform maps exported
                     // coordinates back to model units; e.g. x 2500 with no rotation adds 2.5.
-                    ndtran[3] = ndtran[3] + (ndtran[0] * x + ndtran[1] * y + ndtran[2] * z) / settings.Scale;
-                    ndtran[7] = ndtran[7] + (ndtran[4] * x + ndtran[5] * y + ndtran[6] * z) / settings.Scale;
-                    ndtran[11] = ndtran[11] + (ndtran[8] * x + ndtran[9] * y + ndtran[10] * z) / settings.Scale;
+                    transform[3] = transform[3] + (transform[0] * x + transform[1] * y + transform[2] * z) / settings.Scale;
+                    transform[7] = transform[7] + (transform[4] * x + transform[5] * y + transform[6] * z) / settings.Scale;
+                    transform[11] = transform[11] + (transform[8] * x + transform[9] * y + transform[10] * z) / settings.Scale;
                     for (int i = 0; i < 11; i++)
                     {
                         if (i % 4 != 3)
-                            ndtran[i] = ndtran[i] / settings.Scale;
+                            transform[i] = transform[i] / settings.Scale;
                     }
                 }
 
@@ -152,10 +151,10 @@ namespace BIMTranslator
                 // the fixed last row "0, 0, 0, 1".
                 for (int i = 0; i < 12; i++)
                 {
-                    strColor = strColor + String.Format(CultureInfo.InvariantCulture, "{0:F6}", ndtran[i]) + ",";
+                    strTransform = strTransform + String.Format(CultureInfo.InvariantCulture, "{0:F6}", transform[i]) + ",";
                 }
-                strColor = strColor + "0, 0, 0, 1";
-                allTransforms.Add(strColor);
+                strTransform = strTransform + "0, 0, 0, 1";
+                allTransforms.Add(strTransform);
                 // The element map does not depend on the current transform, so it is rebuilt
                 // identically on every pass and the last pass wins; with no transforms it stays
                 // empty.
@@ -178,8 +177,8 @@ namespace BIMTranslator
             colorHexString = string.Format("{0:x2}{1:x2}{2:x2}", color[0], color[1], color[2]);
 
             //第一个参数是名字，第二个参数是uv的名字，第三个是精度，第四个是值
-            OpenCTM.AttributeData[] au1 = new OpenCTM.AttributeData[1];
-            au1[0] = new OpenCTM.AttributeData("uv", "test", OpenCTM.AttributeData.STANDARD_UV_PRECISION, uv);
+            OpenCTM.AttributeData[] uvAttributes = new OpenCTM.AttributeData[1];
+            uvAttributes[0] = new OpenCTM.AttributeData("uv", "test", OpenCTM.AttributeData.STANDARD_UV_PRECISION, uv);
 
             float[] newVertx = new float[tempVertexes.Length];
             for(int iterVertex = 0; iterVertex < tempVertexes.Length;iterVertex++)
@@ -237,19 +236,19 @@ namespace BIMTranslator
                 bool haveSet = false;
                 // Bounds are reset for each face and computed, but nothing below reads them; each
                 // MeshInfor takes the whole mesh's bounds instead.
-                foreach (int hisFaceIndex in indexForEveryFaceIndex.Keys)
+                foreach (int faceIndex in indexForEveryFaceIndex.Keys)
                 {
                     haveSet = false;
-                    if (!verticesForEveryFaceIndex.Keys.Contains(hisFaceIndex))
+                    if (!verticesForEveryFaceIndex.Keys.Contains(faceIndex))
                     {
-                        verticesForEveryFaceIndex[hisFaceIndex] = new List<double>();
-                        normalsForEveryFaceIndex[hisFaceIndex] = new List<double>();
-                        uvForEveryFaceIndex[hisFaceIndex] = new List<double>();
+                        verticesForEveryFaceIndex[faceIndex] = new List<double>();
+                        normalsForEveryFaceIndex[faceIndex] = new List<double>();
+                        uvForEveryFaceIndex[faceIndex] = new List<double>();
                     }
 
-                    List<int> indexList = indexForEveryFaceIndex[hisFaceIndex];
-                    List<int> normalIndexList = normalIndexesForEachFace[hisFaceIndex];
-                    List<int> uvIndexList = uvIndexesForEachFace[hisFaceIndex];
+                    List<int> indexList = indexForEveryFaceIndex[faceIndex];
+                    List<int> normalIndexList = normalIndexesForEachFace[faceIndex];
+                    List<int> uvIndexList = uvIndexesForEachFace[faceIndex];
 
                     Dictionary<int, int> hasSetForIndex = new Dictionary<int, int>();
                     List<int> newIndexList = new List<int>();
@@ -290,10 +289,10 @@ namespace BIMTranslator
                                 tempMaxZ = z1;
                         }
 
-                        int index = verticesForEveryFaceIndex[hisFaceIndex].Count / 3;
-                        verticesForEveryFaceIndex[hisFaceIndex].Add(x1);
-                        verticesForEveryFaceIndex[hisFaceIndex].Add(y1);
-                        verticesForEveryFaceIndex[hisFaceIndex].Add(z1);
+                        int index = verticesForEveryFaceIndex[faceIndex].Count / 3;
+                        verticesForEveryFaceIndex[faceIndex].Add(x1);
+                        verticesForEveryFaceIndex[faceIndex].Add(y1);
+                        verticesForEveryFaceIndex[faceIndex].Add(z1);
                         newIndexList.Add(index);
                         hasSetForIndex[realIndex] = index;
 
@@ -301,21 +300,21 @@ namespace BIMTranslator
                         // later corners with different normals or UVs are dropped. Without UV data
                         // the face gets no UVs, as a single-face mesh does.
                         int normalIndex = normalIndexList[i];
-                        normalsForEveryFaceIndex[hisFaceIndex].Add(normals[normalIndex * 3]);
-                        normalsForEveryFaceIndex[hisFaceIndex].Add(normals[normalIndex * 3 + 1]);
-                        normalsForEveryFaceIndex[hisFaceIndex].Add(normals[normalIndex * 3 + 2]);
+                        normalsForEveryFaceIndex[faceIndex].Add(normals[normalIndex * 3]);
+                        normalsForEveryFaceIndex[faceIndex].Add(normals[normalIndex * 3 + 1]);
+                        normalsForEveryFaceIndex[faceIndex].Add(normals[normalIndex * 3 + 2]);
 
                         if (i < uvIndexList.Count)
                         {
                             int uvIndex = uvIndexList[i];
-                            uvForEveryFaceIndex[hisFaceIndex].Add(uvCoordinates[uvIndex * 2]);
-                            uvForEveryFaceIndex[hisFaceIndex].Add(uvCoordinates[uvIndex * 2 + 1]);
+                            uvForEveryFaceIndex[faceIndex].Add(uvCoordinates[uvIndex * 2]);
+                            uvForEveryFaceIndex[faceIndex].Add(uvCoordinates[uvIndex * 2 + 1]);
                         }
                     }
                     // Replaces global vertex indices with the face-local ones in place, so indices
                     // match the per-face vertex list.
-                    indexForEveryFaceIndex[hisFaceIndex].Clear();
-                    indexForEveryFaceIndex[hisFaceIndex].AddRange(newIndexList);
+                    indexForEveryFaceIndex[faceIndex].Clear();
+                    indexForEveryFaceIndex[faceIndex].AddRange(newIndexList);
                 }
 
                 foreach (int faceIndex in indexForEveryFaceIndex.Keys)
@@ -423,9 +422,9 @@ namespace BIMTranslator
             Directory.CreateDirectory(strTargetFolder + "/view/");
 
             float[] uv = new float[vertex.Count()];
-            OpenCTM.AttributeData[] au1 = new OpenCTM.AttributeData[1];
-            au1[0] = new OpenCTM.AttributeData("uv", "test", OpenCTM.AttributeData.STANDARD_UV_PRECISION, uv);
-            OpenCTM.Mesh mesh = new OpenCTM.Mesh(vertex.ToArray(), normals.ToArray(), indicates.ToArray(), au1, new OpenCTM.AttributeData[0]);
+            OpenCTM.AttributeData[] uvAttributes = new OpenCTM.AttributeData[1];
+            uvAttributes[0] = new OpenCTM.AttributeData("uv", "test", OpenCTM.AttributeData.STANDARD_UV_PRECISION, uv);
+            OpenCTM.Mesh mesh = new OpenCTM.Mesh(vertex.ToArray(), normals.ToArray(), indicates.ToArray(), uvAttributes, new OpenCTM.AttributeData[0]);
             if (mesh != null)
             {
                 string strTargetFilePath = targetDirctory + "mesh.ctm";

@@ -50,7 +50,7 @@ namespace BIMTranslator
         /// time.
         /// </summary>
         public static bool m_SaveAsDraco = (m_meshStructTyep == eMeshStructType.eDraco);
-        private static bool dumptToSTL = false;
+        private static bool dumpToSTL = false;
         /// <summary>
         /// Step order matters. ComputeRangeBox must run before InsertLevelDB and
         /// SaveProjectDescription, which write the range. InsertMaterialDB fills
@@ -580,7 +580,7 @@ namespace BIMTranslator
                 try
                 {
                     //output meshes
-                    if (dumptToSTL)
+                    if (dumpToSTL)
                     {
                         //dump meshes to file
                         foreach (var vert in vertices)
