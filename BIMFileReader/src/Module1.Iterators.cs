@@ -11,7 +11,7 @@ internal partial class Module1
 	{
 		// A null destination is skipped silently. Otherwise one value is copied through the
 		// pointers.
-		if ((nint)_Ptr != 0)	{*_Ptr = *_Val;}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 	
 	internal unsafe static char* AllocateChars(hk* allocator, ulong _Count)
@@ -29,7 +29,7 @@ internal partial class Module1
 
 	internal unsafe static void CopySByte(hm* allocator, sbyte* _Ptr, sbyte* _Val)
 	{
-		if ((nint)_Ptr != 0)	{*_Ptr = *_Val;}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static lf* ReturnFirstLf(lf* _Result, lf* _Right)
@@ -197,14 +197,14 @@ internal partial class Module1
 	internal unsafe static void CopyCurvePointer(mc* allocator, GraphicCurve** _Ptr, GraphicCurve** _Val)
 	{
 		// Copies only the pointer value, never the curve it points at. A null slot is skipped.
-		if ((nint)_Ptr != 0)	{*_Ptr = *_Val;}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static void MoveCurvePointer(mc* allocator, GraphicCurve** _Ptr, GraphicCurve** _Val)
 	{
 		// Does the same as CopyCurvePointer. The source slot is left unchanged, so both slots end
 		// up sharing the curve.
-		if ((nint)_Ptr != 0)	{*_Ptr = *_Val;}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static GraphicCurve** ReturnCurvePtr(GraphicCurve** _Src)
@@ -221,13 +221,13 @@ internal partial class Module1
 	internal unsafe static void CopyMeshPointer(me* allocator, GraphicMesh** _Ptr, GraphicMesh** _Val)
 	{
 		// Copies only the mesh pointer. A null slot is skipped.
-		if ((nint)_Ptr != 0)	{*_Ptr = *_Val;}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static void MoveMeshPointer(me* allocator, GraphicMesh** _Ptr, GraphicMesh** _Val)
 	{
 		// The source slot is left unchanged, so after the move both slots refer to the same mesh.
-		if ((nint)_Ptr != 0)	{*_Ptr = *_Val;}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static GraphicMesh** ReturnMeshPtr(GraphicMesh** _Src)
@@ -247,7 +247,7 @@ internal partial class Module1
 
 	internal unsafe static void CopySBytePtr(mk* allocator, sbyte** _Ptr, sbyte** _Val)
 	{
-		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static void DestroyJkPtrRange(mu* allocator, jk** _Ptr)
@@ -267,7 +267,7 @@ internal partial class Module1
 
 	internal unsafe static void CopyJkPtr(mu* allocator, jk** _Ptr, jk** _Val)
 	{
-		if ((nint)_Ptr != 0)	{*_Ptr = *_Val;}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static MeshParents* FindParentsInRange(gf* vector, cp _First, cp _Last, MeshParents* _Ptr)
@@ -481,7 +481,7 @@ internal partial class Module1
 
 	internal unsafe static void CopySwapTargetPtr(StringView* allocator, SwapTarget** _Ptr, SwapTarget** _Val)
 	{
-		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static void ResetFgStringView(StringView* allocator, fg* _Ptr)
@@ -618,7 +618,7 @@ internal partial class Module1
 
 	internal unsafe static void CopySwapTargetOptionalBasePtr(OptionalBase* _Al, SwapTarget** _Ptr, SwapTarget** _Val)
 	{
-		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static void ResetFgOptionalBase(OptionalBase* _Al, fg* _Ptr)
@@ -691,7 +691,7 @@ internal partial class Module1
 
 	internal unsafe static void CopySwapTargetOptionalBaseRange(OptionalBase* allocator, SwapTarget** _Ptr, SwapTarget** _Val)
 	{
-		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static void ResetFgOptionalBaseAlt(OptionalBase* allocator, fg* _Ptr)
@@ -1171,7 +1171,7 @@ internal partial class Module1
 
 	internal unsafe static void CopyCharPtr(ld* allocator, char** _Ptr, char** _Val)
 	{
-		if ((nint)_Ptr != 0)	{*_Ptr = *_Val;}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static ld* ReturnLdArg(ld* _Arg)
@@ -1226,7 +1226,7 @@ internal partial class Module1
 
 	internal unsafe static void CopyCharPtrMl(ml* _Al, char** _Ptr, char** _Val)
 	{
-		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	internal unsafe static ld* ReturnLdPair(ld* _Left, ld* _Right)
@@ -1246,7 +1246,7 @@ internal partial class Module1
 
 	internal unsafe static void CopyMlPtr(ml* allocator, char** _Ptr, char** _Val)
 	{
-		if ((nint)_Ptr != 0)	{(*_Ptr) = (*_Val);}
+		if (_Ptr != null)	{*_Ptr = *_Val;}
 	}
 
 	/// <summary>
