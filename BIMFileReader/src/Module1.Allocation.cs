@@ -839,9 +839,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SwapUnsignedLongs(ulong* _Left, ulong* _Right)
     {
-        ulong o = (ulong)*(long*)_Left;
-        *(long*)_Left = *(long*)_Right;
-        *(long*)_Right = unchecked((long)o);
+        ulong o = *_Left;
+        *_Left = *_Right;
+        *_Right = o;
     }
 
     internal static void AssignCharPtrSlot(std.lf* c, sbyte** _Ptr, sbyte** i)
@@ -913,7 +913,7 @@ internal unsafe partial class Module1
     internal static bool IsMeshPointerLess(std.cr* c, GraphicMesh** _Left, GraphicMesh** _Right)
     {
         // Orders mesh pointers by address, compared as unsigned so high addresses sort last.
-        return (ulong)*(long*)_Left < (ulong)*(long*)_Right;
+        return *(ulong*)_Left < *(ulong*)_Right;
     }
 
     internal static std.jp* IdentityMeshParentsView(std.jp* c)

@@ -292,7 +292,7 @@ internal partial class Module1
     internal static unsafe ulong GetCellId(DGNCellInstance* self)
     {
         // The cell id is the first 8-byte field of the instance, read as unsigned.
-        return (ulong)*(long*)(self);
+        return *(ulong*)self;
     }
 
     internal static unsafe void SetCellId(DGNCellInstance* self, ulong cellId)
@@ -748,7 +748,7 @@ internal partial class Module1
     internal static unsafe bool LessGraphicMesh(std.jn* self, GraphicMesh** _Left, GraphicMesh** _Right)
     {
         // Meshes are ordered by address, so the order is stable within a run but not between runs.
-        return (ulong)*(long*)(_Left) < (ulong)*(long*)(_Right);
+        return *(ulong*)_Left < *(ulong*)_Right;
     }
 
     internal static unsafe void AssignRangeGf(std.gf* self, MeshParents* first, MeshParents* last)
